@@ -14,6 +14,12 @@ public class tk2dButton : MonoBehaviour
     public string messageName = "";
     public string ActionDown = "";
 
+    /// <summary>A button added to a bare object brings its own collider, so it can be clicked.</summary>
+    void Awake()
+    {
+        if (!GetComponent<Collider2D>() && !GetComponent<BoxCollider>()) gameObject.AddComponent<BoxCollider2D>();
+    }
+
     void OnMouseDown() { Send(ActionDown); }
     void OnMouseUp() { Send(messageName); }
     void Send(string message)

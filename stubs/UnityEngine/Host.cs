@@ -31,6 +31,7 @@ namespace UnityEngine
         /// <summary>Empties the scene, the queues, the clock, PlayerPrefs and the registered resources.</summary>
         public static void Reset()
         {
+            foreach (GameObject go in scene.ToList()) DestroyNow(go);
             scene.Clear(); invokes.Clear(); coroutines.Clear(); destroys.Clear(); resources.Clear(); sprites.Clear();
             OpenedUrls.Clear(); Log.Clear(); PlayerPrefs.DeleteAll();
             levelToLoad = null; inFrame = false;
@@ -44,13 +45,20 @@ namespace UnityEngine
         public static void AddResource(string path, params Object[] assets) { resources[path] = assets; }
 
         /// <summary>Runs one frame of the given length.</summary>
-        public static void Step(float seconds = 0.02f)
+        public static void Step(float seconds = 0.02f) { Frame(seconds, null); }
+
+        /// <summary>
+        /// One frame; the engine's events (pointer, physics) are delivered after the new behaviours have
+        /// started and before FixedUpdate and Update, as Unity delivers them.
+        /// </summary>
+        static void Frame(float seconds, Action events)
         {
             inFrame = true;
             Time.deltaTime = seconds;
             Time.time += seconds;
             foreach (GameObject go in Objects.ToList()) Wake(go);
             foreach (MonoBehaviour mb in Running()) if (!mb.started && mb.awoken) { mb.started = true; Call(mb, "Start", null); }
+            if (events != null) events();
             foreach (MonoBehaviour mb in Running()) if (mb.started) Call(mb, "FixedUpdate", null);
             foreach (MonoBehaviour mb in Running()) if (mb.started) Call(mb, "Update", null);
             foreach (Invocation inv in invokes.ToList())
@@ -82,12 +90,10 @@ namespace UnityEngine
             for (float end = Time.time + seconds - 1e-4f; Time.time < end;) Step(frame);
         }
 
-        /// <summary>Sends a message as the engine would at the start of a frame, then runs that frame.</summary>
+        /// <summary>Sends a message as the engine would, within one frame.</summary>
         public static void Send(GameObject target, string message, object value = null)
         {
-            inFrame = true;
-            target.SendMessage(message, value, SendMessageOptions.DontRequireReceiver);
-            Step();
+            Frame(0.02f, () => target.SendMessage(message, value, SendMessageOptions.DontRequireReceiver));
         }
 
         /// <summary>
@@ -99,11 +105,12 @@ namespace UnityEngine
         {
             PointAt(world);
             Input.buttonDown = Input.buttonUp = true;
-            inFrame = true;
-            if (HasCollider(target))
-                foreach (string message in new[] { "OnMouseDown", "OnMouseUp", "OnMouseUpAsButton" })
-                    target.SendMessage(message, null, SendMessageOptions.DontRequireReceiver);
-            Step();
+            Frame(0.02f, () =>
+            {
+                if (HasCollider(target))
+                    foreach (string message in new[] { "OnMouseDown", "OnMouseUp", "OnMouseUpAsButton" })
+                        target.SendMessage(message, null, SendMessageOptions.DontRequireReceiver);
+            });
         }
 
         /// <summary>Presses on the object at from, drags the pointer through the world points a frame each, and lets go on the last.</summary>
@@ -119,29 +126,42 @@ namespace UnityEngine
         }
         static bool HasCollider(GameObject go)
         {
-            return go.activeInHierarchy && (go.GetComponents<Collider2D>().Any(c => c.enabled) || go.GetComponents<BoxCollider>().Any(c => c.enabled));
+            return Live(go) || go.activeInHierarchy && go.GetComponents<BoxCollider>().Any(c => c.enabled);
         }
 
-        /// <summary>Two colliders meet: each side gets OnTriggerEnter2D with the other's collider.</summary>
+        /// <summary>
+        /// Two colliders meet: each side gets OnTriggerEnter2D with the other's collider. As in Unity,
+        /// nothing is sent unless both are active and have an enabled Collider2D.
+        /// </summary>
         public static void Trigger(GameObject a, GameObject b)
         {
-            inFrame = true;
-            a.SendMessage("OnTriggerEnter2D", b.GetComponent<Collider2D>(), SendMessageOptions.DontRequireReceiver);
-            b.SendMessage("OnTriggerEnter2D", a.GetComponent<Collider2D>(), SendMessageOptions.DontRequireReceiver);
-            Step();
+            Frame(0.02f, () =>
+            {
+                Collider2D ca = Live(a), cb = Live(b);
+                if (!ca || !cb) return;
+                a.SendMessage("OnTriggerEnter2D", cb, SendMessageOptions.DontRequireReceiver);
+                b.SendMessage("OnTriggerEnter2D", ca, SendMessageOptions.DontRequireReceiver);
+            });
         }
 
-        /// <summary>Two bodies collide: each side gets OnCollisionEnter2D describing the other.</summary>
+        /// <summary>Two bodies collide: each side gets OnCollisionEnter2D describing the other, when both have a live collider.</summary>
         public static void Collide(GameObject a, GameObject b)
         {
-            inFrame = true;
-            a.SendMessage("OnCollisionEnter2D", new Collision2D(b), SendMessageOptions.DontRequireReceiver);
-            b.SendMessage("OnCollisionEnter2D", new Collision2D(a), SendMessageOptions.DontRequireReceiver);
-            Step();
+            Frame(0.02f, () =>
+            {
+                if (!Live(a) || !Live(b)) return;
+                a.SendMessage("OnCollisionEnter2D", new Collision2D(b), SendMessageOptions.DontRequireReceiver);
+                b.SendMessage("OnCollisionEnter2D", new Collision2D(a), SendMessageOptions.DontRequireReceiver);
+            });
         }
+        static Collider2D Live(GameObject go) { return go && go.activeInHierarchy ? go.GetComponents<Collider2D>().FirstOrDefault(c => c.enabled) : null; }
 
         /// <summary>Puts the pointer over a world point of the main camera.</summary>
-        public static void PointAt(Vector3 world) { Input.mousePosition = Camera.main ? Camera.main.WorldToScreenPoint(world) : world; }
+        public static void PointAt(Vector3 world)
+        {
+            Vector3 p = Camera.main ? Camera.main.WorldToScreenPoint(world) : world;
+            Input.mousePosition = new Vector3(p.x, p.y, 0);
+        }
 
         /// <summary>Every object in the scene, active or not, in the order made.</summary>
         public static IEnumerable<GameObject> Objects { get { return scene.Where(g => !g.destroyed); } }
@@ -174,7 +194,10 @@ namespace UnityEngine
             return methods[key] = m;
         }
 
-        /// <summary>Calls a method by name (with the value when it takes one); a returned IEnumerator runs as a coroutine.</summary>
+        /// <summary>
+        /// Calls a method by name (with the value when it takes one); a returned IEnumerator runs as a
+        /// coroutine. A script's exception is logged and the frame goes on, as in Unity.
+        /// </summary>
         internal static bool Call(object target, string name, object value)
         {
             MethodInfo m = Find(target.GetType(), name, 1);
@@ -186,7 +209,7 @@ namespace UnityEngine
                 object result = m.Invoke(target, args);
                 if (result is IEnumerator && target is MonoBehaviour) StartCoroutine((MonoBehaviour)target, (IEnumerator)result);
             }
-            catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
+            catch (TargetInvocationException e) { Debug.LogError(e.InnerException); }
             return true;
         }
 
@@ -360,6 +383,6 @@ namespace UnityEngine
     {
         public static void Log(object message) { Host.Log.Add(message == null ? "Null" : message.ToString()); }
         public static void LogWarning(object message) { Log(message); }
-        public static void LogError(object message) { Log(message); }
+        public static void LogError(object message) { Log(message); Console.Error.WriteLine(message); }
     }
 }
