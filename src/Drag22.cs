@@ -31,6 +31,8 @@ public class Drag22 : MonoBehaviour {
 		{
 			gameObject.transform.position = spot;
 			GameObject.Find("Petrol_Pump_Scene").GetComponent<Petrol_Pump_Scene>().Pump();
+			// Fuelled once: the nozzle can no longer be picked up.
+			Destroy(this);
 		}
 		else
 		{

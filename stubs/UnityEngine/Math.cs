@@ -176,8 +176,11 @@ namespace UnityEngine
 
     public struct Ray
     {
-        public Vector3 origin, direction;
-        public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
+        public Vector3 origin;
+        Vector3 dir;
+        /// <summary>Always of length 1, as Unity's setter keeps it.</summary>
+        public Vector3 direction { get { return dir; } set { dir = value.normalized; } }
+        public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; dir = direction.normalized; }
         public Vector3 GetPoint(float distance) { return origin + direction * distance; }
     }
 
