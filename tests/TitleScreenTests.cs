@@ -31,6 +31,7 @@ public class TitleScreenTests
 
         Host.Run(3f);
         Assert.Equal(Vector3.zero, menu.Arrays[0].transform.position);
+        Assert.InRange(title.transform.position.x, 0.01f, 0.2f);
         Assert.NotEqual(new Vector3(-3, -2, 0), menu.Arrays[1].transform.position);
         Host.Run(6f);
         Assert.Equal(new Vector3(-3, -2, 0), menu.Arrays[1].transform.position);

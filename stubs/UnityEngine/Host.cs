@@ -22,6 +22,7 @@ namespace UnityEngine
         static readonly Dictionary<string, Sprite> sprites = new Dictionary<string, Sprite>();
         static int? levelToLoad;
         static bool inFrame;
+        static int frameCount;
 
         /// <summary>Addresses passed to Application.OpenURL, which opens nothing here.</summary>
         public static readonly List<string> OpenedUrls = new List<string>();
@@ -54,6 +55,7 @@ namespace UnityEngine
         static void Frame(float seconds, Action events)
         {
             inFrame = true;
+            frameCount++;
             Time.deltaTime = seconds;
             Time.time += seconds;
             foreach (GameObject go in Objects.ToList()) Wake(go);
@@ -68,7 +70,7 @@ namespace UnityEngine
                 if (inv.target) Call(inv.target, inv.method, null); else invokes.Remove(inv);
             }
             foreach (Coroutine co in coroutines.ToList())
-                if (co.owner && co.owner.gameObject.activeInHierarchy) { if (co.resumeAt <= Time.time + 1e-5f) Advance(co); }
+                if (co.owner && co.owner.gameObject.activeInHierarchy) { if (co.resumeAt <= Time.time + 1e-5f && co.frame != frameCount) Advance(co); }
                 else co.done = true;
             coroutines.RemoveAll(c => c.done);
             foreach (MonoBehaviour mb in Running()) if (mb.started) Call(mb, "LateUpdate", null);
@@ -230,6 +232,7 @@ namespace UnityEngine
         internal static void StopCoroutines(MonoBehaviour mb) { foreach (Coroutine c in coroutines.Where(c => c.owner == mb)) c.done = true; }
         static void Advance(Coroutine co)
         {
+            co.frame = frameCount;
             if (!co.routine.MoveNext()) { co.done = true; return; }
             WaitForSeconds wait = co.routine.Current as WaitForSeconds;
             co.resumeAt = Time.time + (wait == null ? 0f : wait.seconds);

@@ -162,7 +162,7 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal readonly MonoBehaviour owner; internal readonly IEnumerator routine;
-        internal float resumeAt; internal bool done;
+        internal float resumeAt; internal int frame; internal bool done;
         internal Coroutine(MonoBehaviour owner, IEnumerator routine) { this.owner = owner; this.routine = routine; }
     }
 
