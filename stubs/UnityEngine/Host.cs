@@ -73,7 +73,6 @@ namespace UnityEngine
                 if (co.owner && co.owner.gameObject.activeInHierarchy) { if (co.resumeAt <= Time.time + 1e-5f && co.frame != frameCount) Advance(co); }
                 else co.done = true;
             coroutines.RemoveAll(c => c.done);
-            foreach (MonoBehaviour mb in Running()) if (mb.started) Call(mb, "LateUpdate", null);
             foreach (PendingDestroy d in destroys.ToList())
                 if (d.due <= Time.time + 1e-5f) { destroys.Remove(d); DestroyNow(d.target); }
             if (levelToLoad.HasValue)
@@ -185,7 +184,7 @@ namespace UnityEngine
         internal static void WakeIfRunning(GameObject go) { if (inFrame) Wake(go); }
 
         static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
-        internal static MethodInfo Find(Type type, string name, int args)
+        static MethodInfo Find(Type type, string name, int args)
         {
             string key = type.FullName + ":" + name + ":" + args;
             MethodInfo m;
@@ -229,7 +228,6 @@ namespace UnityEngine
             if (!co.done) coroutines.Add(co);
             return co;
         }
-        internal static void StopCoroutines(MonoBehaviour mb) { foreach (Coroutine c in coroutines.Where(c => c.owner == mb)) c.done = true; }
         static void Advance(Coroutine co)
         {
             co.frame = frameCount;
@@ -344,11 +342,7 @@ namespace UnityEngine
         public static void SetInt(string key, int value) { values[key] = value; }
         public static float GetFloat(string key, float defaultValue = 0f) { object v; return values.TryGetValue(key, out v) && v is float ? (float)v : defaultValue; }
         public static void SetFloat(string key, float value) { values[key] = value; }
-        public static string GetString(string key, string defaultValue = "") { object v; return values.TryGetValue(key, out v) && v is string ? (string)v : defaultValue; }
-        public static void SetString(string key, string value) { values[key] = value; }
-        public static bool HasKey(string key) { return values.ContainsKey(key); }
         public static void DeleteAll() { values.Clear(); }
-        public static void Save() { }
     }
 
     /// <summary>The art is missing: a sprite path gives a blank placeholder named by the path; prefabs are what the host registered.</summary>
