@@ -298,13 +298,19 @@ namespace UnityEngine
         }
         static void CopyFields(object from, object to, Dictionary<Object, Object> map)
         {
-            for (Type type = from.GetType(); type != typeof(Component) && type != null; type = type.BaseType)
+            foreach (FieldInfo f in SerializedFields(from.GetType(), typeof(Component))) f.SetValue(to, Remap(f.GetValue(from), map));
+        }
+
+        /// <summary>
+        /// The fields Unity would serialize, from the type up to (not including) last: a script's public
+        /// and [SerializeField] ones, and all the state of the engine's own components, less [NonSerialized].
+        /// </summary>
+        internal static IEnumerable<FieldInfo> SerializedFields(Type type, Type last)
+        {
+            for (; type != last && type != null; type = type.BaseType)
                 foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                {
-                    bool engine = type.Namespace == "UnityEngine";
-                    if (f.IsDefined(typeof(NonSerializedAttribute), false) || !(f.IsPublic || engine || f.IsDefined(typeof(SerializeField), false))) continue;
-                    f.SetValue(to, Remap(f.GetValue(from), map));
-                }
+                    if (!f.IsDefined(typeof(NonSerializedAttribute), false) && (f.IsPublic || type.Namespace == "UnityEngine" || f.IsDefined(typeof(SerializeField), false)))
+                        yield return f;
         }
         static object Remap(object value, Dictionary<Object, Object> map)
         {

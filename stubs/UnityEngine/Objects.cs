@@ -89,13 +89,12 @@ namespace UnityEngine
         /// <summary>As Unity's serializer leaves them: a script's public strings and arrays are never null.</summary>
         static void SerializedDefaults(Component c)
         {
-            for (Type t = c.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
-                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                {
-                    if (!(f.IsPublic || f.IsDefined(typeof(SerializeField), false)) || f.IsDefined(typeof(NonSerializedAttribute), false) || f.IsInitOnly || f.GetValue(c) != null) continue;
-                    if (f.FieldType == typeof(string)) f.SetValue(c, "");
-                    else if (f.FieldType.IsArray) f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
-                }
+            foreach (FieldInfo f in Host.SerializedFields(c.GetType(), typeof(MonoBehaviour)))
+            {
+                if (f.IsInitOnly || f.GetValue(c) != null) continue;
+                if (f.FieldType == typeof(string)) f.SetValue(c, "");
+                else if (f.FieldType.IsArray) f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
+            }
         }
 
         public Component GetComponent(Type type) { return components.FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c)); }
