@@ -147,7 +147,7 @@ public class Cloud_Pop_up : MonoBehaviour {
 				gameObject.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("thinking_clouds/"+4);
 			}
 		}else{
-			Debug.Log(temp_array2[i_test1]+"elsepart.........");
+			Debug.Log("elsepart.........");
 			// All four values differ. The scan keeps the lowest, and the cloud number is its index
 			// plus one.
 			gameObject.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("thinking_clouds/"+1);
