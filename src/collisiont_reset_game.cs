@@ -69,7 +69,7 @@ public class collisiont_reset_game : MonoBehaviour {
             // Bands run in the order below 0.2, 0.2 to 0.4, 0.4 to 0.6, then 0.6 to 0.8. Each
             // lower bound is inclusive and each upper bound exclusive. A gauge at 0.8 or higher
             // matches no band and keeps its previous tier values.
-            if (GameManager.Instance.green_Img1 <= 0)
+            if (GameManager.Instance.green_Img1 >= 0)
             {
                 if(GameManager.Instance.green_Img1 < 0.2f)
                 {
