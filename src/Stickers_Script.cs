@@ -279,8 +279,7 @@ public class Stickers_Script : MonoBehaviour {
 		}
 		GameObject.Find ("actionCompleteSound1").GetComponent<AudioSource> ().Play ();
 		GameObject.Find ("actionCompleteSound2").GetComponent<AudioSource> ().Play ();
-		// Tire11 reports sticker_Number 10, the same value as Tire10.
-		GameManager.Instance.sticker_Number = 10;
+		GameManager.Instance.sticker_Number = 11;
 		GameObject process = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild(2).transform.position, Quaternion.identity) as GameObject;
 		GameObject process1 = Instantiate (Particles1, GameObject.Find("car1").transform.GetChild(2).transform.position, Quaternion.identity) as GameObject;
 		GameObject.Find("car1").transform.GetChild(2).gameObject.GetComponent<SpriteRenderer> ().sprite = tire_sprites [tire_index];
