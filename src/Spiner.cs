@@ -111,6 +111,7 @@ public class Spiner : MonoBehaviour {
 	/// </summary>
 	void Spinner1()
 	{	
+		GameManager.Instance.spinner_counter_timer = 0;
 		for (float h = 0; h < random_value; h += 0.1f) 
 		{
 			Invoke ("Process_Complete", h);
@@ -132,10 +133,10 @@ public class Spiner : MonoBehaviour {
 		if (spiner_pop_on_off == true) {
 			// AddComponent attaches a new component on every call, so repeated toggles stack
 			// components on big_spinner_pop_on_off.
-			big_spinner_pop_on_off.AddComponent<Enable_PopUp1_Without_rotation> ();
+			big_spinner_pop_on_off.AddComponent<Enable_PopUp_Without_Rotation> ();
 			spiner_pop_on_off = false;
 		} else {
-			big_spinner_pop_on_off.AddComponent<Enable_PopUp_Without_Rotation> ();
+			big_spinner_pop_on_off.AddComponent<Enable_PopUp1_Without_rotation> ();
 			smalll_spinner_object.GetComponent<BoxCollider> ().enabled = false;
 			spiner_pop_on_off = true;
 		}
@@ -149,18 +150,18 @@ public class Spiner : MonoBehaviour {
 	{
 		smalll_spinner_object.GetComponent<BoxCollider> ().enabled = true;
 		big_spinner_pop_on_off.AddComponent<Scale_0> ();
+		spiner_pop_on_off = false;
 		iTween.Stop (big_spinner_object);
 	}
 
 	void spinner_time()
 	{
 		GameManager.Instance.spinner_counter_timer ++;
-		// Saves before the reset check, so the stored value reaches 1000 and returns to 1 on the
-		// next tick. 1000 ticks is about 16.7 minutes.
-		PlayerPrefs.SetInt ("GameManager.Instance.spinner_counter_timer", GameManager.Instance.spinner_counter_timer);
+		// 1000 ticks is about 16.7 minutes.
 		if (GameManager.Instance.spinner_counter_timer == 1000) {
 			GameManager.Instance.spinner_counter_timer = 0;
 			GameManager.Instance.spinner_rotation_on_off = true;
 		}
+		PlayerPrefs.SetInt ("GameManager.Instance.spinner_counter_timer", GameManager.Instance.spinner_counter_timer);
 	}
 }
