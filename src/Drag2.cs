@@ -77,7 +77,7 @@ public class Drag2 : MonoBehaviour {
 						if(cursorPosition.y < Rects[0].GetComponent<Renderer>().bounds.max.y)
 						{
 
-							GameObject.Find ("3rd_Scene").GetComponent<Third_Scene>().Tool2();
+							GameObject.Find ("3rd_Scene").GetComponent<Scene_33>().Tool2();
 						}
 					}
 				}

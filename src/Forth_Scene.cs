@@ -134,22 +134,22 @@ public class Forth_Scene : MonoBehaviour
 
 	void Tool1()
 	{
-
+		Arrays [3].GetComponent<tk2dButton> ().enabled = true;
 	}
 
 	void Tool2()
 	{
-
+		Arrays [4].GetComponent<tk2dButton> ().enabled = true;
 	}
 
 	void Tool3()
 	{
-
+		Arrays [5].GetComponent<tk2dButton> ().enabled = true;
 	}
 
 	void Tool4()
 	{
-
+		Complete_Scene ();
 	}
 	
 	void ImageEffects()

@@ -140,6 +140,7 @@ public class Scene_33 : MonoBehaviour {
 		iTween.MoveTo(Arrays[11], iTween.Hash("Position",GameObject.Find("waterPosition2").transform.position, "time", 2f, "delay", 1f, "easetype", iTween.EaseType.easeOutBounce, "oncomplete", "not", "oncompletetarget", this.gameObject));
 		iTween.MoveTo(Arrays[12], iTween.Hash("Position",GameObject.Find("waterPosition3").transform.position, "time", 2f, "delay", 1f, "easetype", iTween.EaseType.easeOutBounce, "oncomplete", "not", "oncompletetarget", this.gameObject));
 		iTween.MoveTo(Arrays[13], iTween.Hash("Position",GameObject.Find("waterPosition4").transform.position, "time", 2f, "delay", 1f, "easetype", iTween.EaseType.easeOutBounce, "oncomplete", "not", "oncompletetarget", this.gameObject));
+		Arrays[3].GetComponent<tk2dButton>().enabled=true;
 	}
 	public void Tool2(){
 		GameObject.Find ("tool_particles1").GetComponent<ParticleSystem> ().Play ();
@@ -153,7 +154,7 @@ public class Scene_33 : MonoBehaviour {
 			iTween.Stop(GameObject.Find("tool2"));	
 			GameObject.Find("soup_sound").GetComponent<AudioSource>().Stop();
 			GameObject.Find ("tool_particles1").GetComponent<ParticleSystem> ().Stop ();
-			Destroy(Arrays[7].GetComponent<Drag>());
+			Destroy(Arrays[7].GetComponent<Drag2>());
 			Tool22();
 		}
 					}
@@ -207,6 +208,7 @@ public class Scene_33 : MonoBehaviour {
 		iTween.MoveTo(Arrays[11], iTween.Hash("Position",GameObject.Find("waterPosition2").transform.position, "time", 2f, "delay", 1f, "easetype", iTween.EaseType.easeOutBounce, "oncomplete", "not", "oncompletetarget", this.gameObject));
 		iTween.MoveTo(Arrays[12], iTween.Hash("Position",GameObject.Find("waterPosition3").transform.position, "time", 2f, "delay", 1f, "easetype", iTween.EaseType.easeOutBounce, "oncomplete", "not", "oncompletetarget", this.gameObject));
 		iTween.MoveTo(Arrays[13], iTween.Hash("Position",GameObject.Find("waterPosition4").transform.position, "time", 2f, "delay", 1f, "easetype", iTween.EaseType.easeOutBounce, "oncomplete", "not", "oncompletetarget", this.gameObject));
+		Arrays[4].GetComponent<tk2dButton>().enabled=true;
 	}
 	public void Tool3(){
 		// The tool3 animation is stopped before the tool flies off to x=20 with easeInBack.
@@ -216,6 +218,7 @@ public class Scene_33 : MonoBehaviour {
 		GameObject g1 = Instantiate (Particles4, ImageArray [0].transform.position, Quaternion.identity)as GameObject;
 		g1.GetComponent<Renderer>().sortingOrder=100;
 		iTween.MoveTo(Arrays[8], iTween.Hash("x",20f, "time", 2f, "delay", 1f, "easetype", iTween.EaseType.easeInBack, "oncomplete", "not", "oncompletetarget", this.gameObject));
+		Arrays[5].GetComponent<tk2dButton>().enabled=true;
 		
 	}
 	public void Tool4(){
@@ -225,7 +228,7 @@ public class Scene_33 : MonoBehaviour {
 		g.GetComponent<Renderer>().sortingOrder=100;
 		GameObject g1 = Instantiate (Particles4, ImageArray [0].transform.position, Quaternion.identity)as GameObject;
 		g1.GetComponent<Renderer>().sortingOrder=100;
-		iTween.MoveTo(Arrays[9], iTween.Hash("x",20f, "time", 2f, "delay", 1f, "easetype", iTween.EaseType.easeInBack, "oncomplete", "not", "oncompletetarget", this.gameObject));
+		iTween.MoveTo(Arrays[9], iTween.Hash("x",20f, "time", 2f, "delay", 1f, "easetype", iTween.EaseType.easeInBack, "oncomplete", "Complete_Scene", "oncompletetarget", this.gameObject));
 		
 		}
 	private void ImageEffects(){
