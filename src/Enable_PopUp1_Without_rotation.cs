@@ -17,6 +17,6 @@ public class Enable_PopUp1_Without_rotation : MonoBehaviour {
 	}
 	
 	void Complete_Process(){
-		Destroy (gameObject.GetComponent<Enable_PopUp1_Without_rotation> ());
+		Destroy (gameObject.GetComponent<Enable_PopUp1> ());
 	}
 }

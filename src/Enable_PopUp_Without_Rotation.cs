@@ -16,7 +16,7 @@ public class Enable_PopUp_Without_Rotation : MonoBehaviour {
 	}
 	
 	void Complete_Process(){
-		Destroy (gameObject.GetComponent<Enable_PopUp_Without_Rotation> ());
+		Destroy (gameObject.GetComponent<Enable_PopUp> ());
 	}
 	
 }

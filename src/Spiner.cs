@@ -111,7 +111,6 @@ public class Spiner : MonoBehaviour {
 	/// </summary>
 	void Spinner1()
 	{	
-		GameManager.Instance.spinner_counter_timer = 0;
 		for (float h = 0; h < random_value; h += 0.1f) 
 		{
 			Invoke ("Process_Complete", h);

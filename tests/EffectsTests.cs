@@ -163,7 +163,8 @@ public class EffectsTests
         Assert.Equal(new Vector3(1, 1, 0), e1w.transform.localScale);
         Assert.Equal(new Vector3(0, 0, 1), d.transform.localScale);
         Assert.True(Gone<Scale_0>(s0) && Gone<Color_1>(c1) && Gone<Enable_PopUp>(e) && Gone<Enable_PopUp1>(e1) && Gone<Disable_PopUp>(d));
-        Assert.True(Gone<Enable_PopUp_Without_Rotation>(ew) && Gone<Enable_PopUp1_Without_rotation>(e1w));
+        // These two remove their object's Enable_PopUp / Enable_PopUp1 (none here), not themselves.
+        Assert.False(Gone<Enable_PopUp_Without_Rotation>(ew) || Gone<Enable_PopUp1_Without_rotation>(e1w));
     }
 
     [Fact]

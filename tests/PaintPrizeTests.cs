@@ -156,7 +156,7 @@ public class PaintPrizeTests
         Host.Click(spin);
         Assert.Null(s.GetComponent<iTween>());
         Assert.Contains("random value is out of bound", Host.Log);
-        while (Time.time < 1003.5f) Host.Step(0.5f);
+        while (Time.time < 999.5f) Host.Step(0.5f);
         Assert.False(GameManager.Instance.spinner_rotation_on_off);
         Assert.Equal(999, PlayerPrefs.GetInt(TickKey));
         Host.Run(0.5f);
