@@ -56,6 +56,7 @@ public class Petrol_Pump_Scene : MonoBehaviour {
 		// Raises the flag to at least 1 and never lowers a higher value.
 		if (GameManager.Instance.green_Img4 < 1) {
 			GameManager.Instance.green_Img4 = 1;
+			PlayerPrefs.SetFloat ("green_image4", GameManager.Instance.green_Img4);
 		}
 		// Moves the nozzle to the fixed resting spot named null_position11, and hides the fuel
 		// hole.

@@ -302,6 +302,7 @@ public class Scene_4 : MonoBehaviour
         if (GameManager.Instance.green_Img3 < 0.2f)
         {
             GameManager.Instance.green_Img3 = 0.2f;
+            PlayerPrefs.SetFloat ("green_image3", GameManager.Instance.green_Img3);
         }
 
         GameObject Obj1 = Instantiate(Particles1, GameObject.Find("engine_circle").transform.position, Quaternion.identity) as GameObject;
@@ -481,6 +482,7 @@ public class Scene_4 : MonoBehaviour
         if (GameManager.Instance.green_Img3 < 0.4f)
         {
             GameManager.Instance.green_Img3 = 0.4f;
+            PlayerPrefs.SetFloat ("green_image3", GameManager.Instance.green_Img3);
         }
 
         GameObject Obj1 = Instantiate(Particles1, GameObject.Find("engine_circle").transform.position, Quaternion.identity) as GameObject;
@@ -538,6 +540,7 @@ public class Scene_4 : MonoBehaviour
         if (GameManager.Instance.green_Img3 < 0.6f)
         {
             GameManager.Instance.green_Img3 = 0.6f;
+            PlayerPrefs.SetFloat ("green_image3", GameManager.Instance.green_Img3);
         }
         
 
@@ -876,6 +879,7 @@ public class Scene_4 : MonoBehaviour
         if (GameManager.Instance.green_Img3 < 1f)
         {
             GameManager.Instance.green_Img3 = 1f;
+            PlayerPrefs.SetFloat ("green_image3", GameManager.Instance.green_Img3);
         }
 
         GameObject Obj1 = Instantiate(Particles1, GameObject.Find("battery").transform.position, Quaternion.identity) as GameObject;

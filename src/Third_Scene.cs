@@ -234,6 +234,7 @@ public class Third_Scene : MonoBehaviour {
 		if (GameManager.Instance.green_Img1 < .2f) 
 		{
 			GameManager.Instance.green_Img1 = .2f;
+			PlayerPrefs.SetFloat ("green_image1", GameManager.Instance.green_Img1);
 		}
 		GameObject g1 =(GameObject)Instantiate(Particles1,ImageArray[0].transform.position,Quaternion.identity);
 		GameObject g2 =(GameObject)Instantiate(Particles4,ImageArray[0].transform.position,Quaternion.identity);
@@ -284,6 +285,7 @@ public class Third_Scene : MonoBehaviour {
 		if (GameManager.Instance.green_Img1 < .4f) 
 		{
 			GameManager.Instance.green_Img1 = .4f;
+			PlayerPrefs.SetFloat ("green_image1", GameManager.Instance.green_Img1);
 		}
 		iTween.Stop(GameObject.Find("tool2"));
 		GameObject.Find("soup_sound").GetComponent<AudioSource>().Stop ();
@@ -362,6 +364,7 @@ public class Third_Scene : MonoBehaviour {
 		if (GameManager.Instance.green_Img1 < .6f) 
 		{
 			GameManager.Instance.green_Img1 = .6f;
+			PlayerPrefs.SetFloat ("green_image1", GameManager.Instance.green_Img1);
 		}
 		GameObject.Find("tool3").GetComponent<tk2dSpriteAnimator>().Stop();
 		GameObject g1 =(GameObject)Instantiate(Particles1,ImageArray[0].transform.position,Quaternion.identity);
@@ -397,6 +400,7 @@ public class Third_Scene : MonoBehaviour {
 		if (GameManager.Instance.green_Img1 < 1f) 
 		{
 			GameManager.Instance.green_Img1 = 1f;
+			PlayerPrefs.SetFloat ("green_image1", GameManager.Instance.green_Img1);
 		}
 		GameObject.Find("cloth_sound").GetComponent<AudioSource>().Stop();
 		GameObject g1 =(GameObject)Instantiate(Particles1,ImageArray[0].transform.position,Quaternion.identity);

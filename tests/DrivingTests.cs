@@ -134,7 +134,7 @@ public class DrivingTests
     }
 
     // J17: the petrol scene's car, the templates of the chosen car, the nozzle "nul" and its resting spot.
-    static GameObject Pump(int car)
+    internal static GameObject Pump(int car)
     {
         Scene.Reset();
         G.carNumber = car;
@@ -165,6 +165,7 @@ public class DrivingTests
         Assert.Equal(0f, G.green_Img4);
         Host.Run(0.2f);
         Assert.Equal(1f, G.green_Img4);
+        Assert.Equal(1f, PlayerPrefs.GetFloat("green_image4"));
         Assert.Equal(new Vector3(-6, 0, 0), nul.transform.position);
         Assert.Equal(Vector3.zero, GameObject.Find("hole").transform.localScale);
         Assert.Equal(new Vector3(3, 1, 0), At("Coin(Clone)"));

@@ -35,6 +35,12 @@ public class RaceTests
         Scene.Reset();
         PlayerPrefs.SetFloat("green_image3", repair);
         PlayerPrefs.SetFloat("green_image4", oil);
+        Race();
+    }
+
+    // The race scene's objects; the gauges come from the saved values.
+    void Race()
+    {
         GameManager gm = GameManager.Instance;
         gm.carNumber = 2; gm.carColorNumber = 3; gm.tireNumber = 4; gm.sticker_Number = 5; gm.emoji_Number = 6;
         GameObject[] cars = Enumerable.Range(0, 4).Select(i => Body("car1")).ToArray();
@@ -136,6 +142,23 @@ public class RaceTests
         Host.Run(0.2f);
         Assert.False(pedal);
         Assert.DoesNotContain(Host.Log, l => l.Contains("Exception"));
+    }
+
+    [Fact]
+    public void RefuelledAtThePumpTheRaceDrivesInsteadOfAskingForOil()
+    {
+        GameObject nul = DrivingTests.Pump(2);
+        PlayerPrefs.SetFloat("green_image3", 1);
+        Host.Step();
+        Host.Drag(nul, new Vector3(-6, 0, 0), new Vector3(3, 1, 0));
+        Host.Run(3.1f);
+        Application.LoadLevel(9);
+        Host.Step();
+        Race();
+        Host.Send(pedal, "OnMouseDown");
+        Host.Run(0.5f);
+        Assert.Equal(Vector3.zero, popOil.transform.localScale);
+        Assert.True(bird.tire1.useMotor && bird.tire2.useMotor);
     }
 
     [Theory]

@@ -29,6 +29,11 @@ public class RepairTests
     }
 
     static float Green { get { return GameManager.Instance.green_Img3; } }
+    static void Repaired(float gauge)
+    {
+        Assert.Equal(gauge, Green);
+        Assert.Equal(gauge, PlayerPrefs.GetFloat("green_image3"));
+    }
     static float Alpha(string n) { return GameObject.Find(n).GetComponent<SpriteRenderer>().color.a; }
     static bool Playing(string n) { return GameObject.Find(n).GetComponent<ParticleSystem>().isPlaying; }
 
@@ -79,7 +84,7 @@ public class RepairTests
         Host.Run(3.1f);
         Wipe();
         Host.Run(3.1f);
-        Assert.Equal(0.2f, Green);
+        Repaired(0.2f);
         Assert.Null(tool1.GetComponent<Drag4>());
         Host.Run(3.1f);
         Host.Click(s.Arrays[3]);
@@ -92,12 +97,12 @@ public class RepairTests
         Assert.Equal(30f, oil.transform.eulerAngles.z, 2);
         Assert.True(Playing("oil_drops"));
         Host.Run(11.2f);
-        Assert.Equal(0.4f, Green);
+        Repaired(0.4f);
         Host.Click(s.Arrays[4]);
         Host.Run(3.1f);
         Assert.True(wiresBase.GetComponent<BoxCollider2D>().enabled);
         for (int i = 0; i < 5; i++) Wire(i, i);
-        Assert.Equal(0.6f, Green);
+        Repaired(0.6f);
         Host.Run(1.2f);
         Host.Click(s.Arrays[5]);
         Host.Run(6.1f);
@@ -108,7 +113,7 @@ public class RepairTests
         Assert.Equal(new Vector3(0, 2, 0), GameObject.Find("hole44").transform.position);
         Assert.NotEqual(1f, Green);
         Host.Run(20f);
-        Assert.Equal(1f, Green);
+        Repaired(1f);
         Assert.False(Playing("water_drops1"));
         Assert.Equal(new Vector3(0, -2, 0), GameObject.Find("hole44").transform.position);
         Assert.InRange(Host.Objects.Count(g => g.name == "coin(Clone)"), 35, 40);

@@ -71,6 +71,11 @@ public class WashTests
         Host.Run(5.1f);
         return w;
     }
+    static void Washed(float gauge)
+    {
+        Assert.Equal(gauge, GameManager.Instance.green_Img1);
+        Assert.Equal(gauge, PlayerPrefs.GetFloat("green_image1"));
+    }
     void Wipe(GameObject tool, params GameObject[] spots) { foreach (GameObject s in spots) Host.Trigger(tool, s); }
     GameObject[] Spots(int n) { return Enumerable.Range(0, n).Select(i => Obj("spot", typeof(BoxCollider2D))).ToArray(); }
 
@@ -88,7 +93,7 @@ public class WashTests
         Host.Click(a[3]);
         Assert.Equal(0f, GameManager.Instance.green_Img1);
         Host.Run(17f);
-        Assert.Equal(0.2f, GameManager.Instance.green_Img1);
+        Washed(0.2f);
         Assert.False(GameObject.Find("waterParticles1").GetComponent<ParticleSystem>().isPlaying);
         Assert.True(On(3));
 
@@ -96,7 +101,7 @@ public class WashTests
         Host.Run(3f);
         Wipe(a[7], bubbles);
         Host.Run(3.1f);
-        Assert.Equal(0.4f, GameManager.Instance.green_Img1);
+        Washed(0.4f);
         Assert.Null(a[7].GetComponent<Drag>());
         Host.Run(19f);
         Assert.Equal(0.1f, bubbles[0].GetComponent<SpriteRenderer>().color.a, 3);
@@ -105,7 +110,7 @@ public class WashTests
         Host.Click(a[4]);
         Host.Run(3f);
         Wipe(a[8], Spots(3));
-        Assert.Equal(0.6f, GameManager.Instance.green_Img1);
+        Washed(0.6f);
         Assert.False(On(5));
         Host.Run(3.1f);
         Assert.True(On(5));
@@ -115,7 +120,7 @@ public class WashTests
         Host.Run(3f);
         Wipe(a[9], bubbles);
         Host.Run(3.1f);
-        Assert.Equal(1f, GameManager.Instance.green_Img1);
+        Washed(1f);
         Host.Run(7f);
         Assert.InRange(Count("coin(Clone)"), 34, 35);
         Assert.Equal(5, Count("Particles3(Clone)"));
