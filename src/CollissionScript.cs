@@ -92,7 +92,7 @@ public class CollissionScript : MonoBehaviour
 			// Removes dragging before the next step begins, so the finished tool cannot be used
 			// again.
 			Destroy (gameObject.GetComponent<Drag> ());
-			OtherGameObject.GetComponent<Third_Scene> ().Tool4 ();
+			OtherGameObject.SendMessage ("Tool4");
 			break;
 			
 		case 2:

@@ -30,7 +30,7 @@ public class TireDust : MonoBehaviour
 		particles.GetComponent<Renderer>().sortingOrder = 100;
 
 		if (tireDustCounter == 3) {
-			GameObject.Find ("3rd_Scene").GetComponent<Third_Scene> ().Tool3 ();
+			GameObject.Find ("3rd_Scene").SendMessage ("Tool3");
 		}
 	}
 

@@ -183,6 +183,9 @@ public class WashTests
         new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
         Scene_33 c = Washer<Scene_33>(false);
         for (int i = 2; i < 6; i++) a[i].GetComponent<tk2dButton>().enabled = false;
+        a[8].AddComponent<TireDust>().Particles = Scene.Particles("dirt");
+        CollissionScript dry = a[9].AddComponent<CollissionScript>();
+        dry.ScriptNumber = 1; dry.OtherGameObject = host; dry.check_component = bubbles[0].transform.parent.gameObject;
         Host.Run(5.1f);
         return c;
     }
@@ -213,10 +216,14 @@ public class WashTests
         Assert.Equal(Vector3.one, GameObject.Find("WaterDrops").transform.localScale);
         Assert.True(On(4));
 
-        Host.Send(host, "Tool3");
+        Host.Click(a[4]);
+        Host.Run(3.1f);
+        Wipe(a[8], Spots(3));
         Assert.True(On(5));
-        Host.Send(host, "Tool4");
-        Host.Run(4.2f);
+        Host.Click(a[5]);
+        Host.Run(3.1f);
+        Wipe(a[9], bubbles);
+        Host.Run(7.2f);
         Assert.Equal(new Vector3(6, -3, 0), a[0].transform.position);
         Host.Click(a[0]);
         Host.Run(2f);
