@@ -116,6 +116,7 @@ public class Fire_Collision : MonoBehaviour
 				if (GameManager.Instance.green_Img2 < 1f)
 				{
 					GameManager.Instance.green_Img2 = GameManager.Instance.green_Img2 + .1f;
+					PlayerPrefs.SetFloat("green_image2", GameManager.Instance.green_Img2);
 					if (GameManager.Instance.green_Img2 >= 1f)
 					{
 						// Leaves for scene 5 as soon as the bar reaches 1. The destroy calls below
@@ -161,6 +162,7 @@ public class Fire_Collision : MonoBehaviour
 					// Same progress step of 0.1 as for sphere 1. All ten spheres share the one
 					// green_Img2 counter.
 					GameManager.Instance.green_Img2 = GameManager.Instance.green_Img2 + .1f;
+					PlayerPrefs.SetFloat("green_image2", GameManager.Instance.green_Img2);
 					if(GameManager.Instance.green_Img2 >= 1f)
 					{
 						Application.LoadLevel(5);
@@ -195,6 +197,7 @@ public class Fire_Collision : MonoBehaviour
 				if( GameManager.Instance.green_Img2 < 1f)
 				{
 					GameManager.Instance.green_Img2 = GameManager.Instance.green_Img2 + .1f;
+					PlayerPrefs.SetFloat("green_image2", GameManager.Instance.green_Img2);
 					if(GameManager.Instance.green_Img2 >= 1f)
 					{
 						Application.LoadLevel(5);
@@ -228,6 +231,7 @@ public class Fire_Collision : MonoBehaviour
 				if( GameManager.Instance.green_Img2 < 1f)
 				{
 					GameManager.Instance.green_Img2 = GameManager.Instance.green_Img2 + .1f;
+					PlayerPrefs.SetFloat("green_image2", GameManager.Instance.green_Img2);
 					if(GameManager.Instance.green_Img2 >= 1f)
 					{
 						Application.LoadLevel(5);
@@ -261,6 +265,7 @@ public class Fire_Collision : MonoBehaviour
 				if( GameManager.Instance.green_Img2 < 1f)
 				{
 					GameManager.Instance.green_Img2 = GameManager.Instance.green_Img2 + .1f;
+					PlayerPrefs.SetFloat("green_image2", GameManager.Instance.green_Img2);
 					if(GameManager.Instance.green_Img2 >= 1f)
 					{
 						Application.LoadLevel(5);
@@ -295,6 +300,7 @@ public class Fire_Collision : MonoBehaviour
 				if( GameManager.Instance.green_Img2 < 1f)
 				{
 					GameManager.Instance.green_Img2 = GameManager.Instance.green_Img2 + .1f;
+					PlayerPrefs.SetFloat("green_image2", GameManager.Instance.green_Img2);
 					if(GameManager.Instance.green_Img2 >= 1f)
 					{
 						Application.LoadLevel(5);
@@ -329,6 +335,7 @@ public class Fire_Collision : MonoBehaviour
 				if( GameManager.Instance.green_Img2 < 1f)
 				{
 					GameManager.Instance.green_Img2 = GameManager.Instance.green_Img2 + .1f;
+					PlayerPrefs.SetFloat("green_image2", GameManager.Instance.green_Img2);
 					if(GameManager.Instance.green_Img2 >= 1f)
 					{
 						Application.LoadLevel(5);
@@ -363,6 +370,7 @@ public class Fire_Collision : MonoBehaviour
 				if( GameManager.Instance.green_Img2 < 1f)
 				{
 					GameManager.Instance.green_Img2 = GameManager.Instance.green_Img2 + .1f;
+					PlayerPrefs.SetFloat("green_image2", GameManager.Instance.green_Img2);
 					if(GameManager.Instance.green_Img2 >= 1f)
 					{
 						Application.LoadLevel(5);
@@ -397,6 +405,7 @@ public class Fire_Collision : MonoBehaviour
 				if( GameManager.Instance.green_Img2 < 1f)
 				{
 					GameManager.Instance.green_Img2 = GameManager.Instance.green_Img2 + .1f;
+					PlayerPrefs.SetFloat("green_image2", GameManager.Instance.green_Img2);
 					if(GameManager.Instance.green_Img2 >= 1f)
 					{
 						Application.LoadLevel(5);
@@ -431,6 +440,7 @@ public class Fire_Collision : MonoBehaviour
 				if( GameManager.Instance.green_Img2 < 1f)
 				{
 					GameManager.Instance.green_Img2 = GameManager.Instance.green_Img2 + .1f;
+					PlayerPrefs.SetFloat("green_image2", GameManager.Instance.green_Img2);
 					if(GameManager.Instance.green_Img2 >= 1f)
 					{
 						Application.LoadLevel(5);

@@ -59,6 +59,7 @@ public class PaintPrizeTests
         Assert.Equal(1f, Alpha(swatches[0]));
         Assert.Equal(1, GameManager.Instance.color_ative1);
         Assert.Equal(0.1f, GameManager.Instance.green_Img2);
+        Assert.Equal(0.1f, PlayerPrefs.GetFloat("green_image2"));
         Assert.Equal(100, GameObject.Find("coin(Clone)").GetComponent<Renderer>().sortingOrder);
         Assert.False(bullet || sphere);
     }
@@ -69,6 +70,7 @@ public class PaintPrizeTests
         Scene.Reset();
         GameManager.Instance.color_ative2 = 1;
         GameManager.Instance.green_Img2 = 0.1f;
+        PlayerPrefs.SetFloat("green_image2", 0.1f);
         GameObject turret, coin = Coin();
         GameObject[] swatches = Shooter(coin, out turret);
         Host.Step();
@@ -76,6 +78,7 @@ public class PaintPrizeTests
         Host.Trigger(bullet, sphere);
         Assert.Equal(0, Count("coin(Clone)"));
         Assert.Equal(0.1f, GameManager.Instance.green_Img2);
+        Assert.Equal(0.1f, PlayerPrefs.GetFloat("green_image2"));
         Assert.False(bullet || sphere);
 
         int paid = 0;
@@ -87,6 +90,7 @@ public class PaintPrizeTests
             if (i < 10) Assert.Equal(++paid, Count("coin(Clone)"));
         }
         Assert.Equal(5, Application.loadedLevel);
+        Assert.Equal(1f, PlayerPrefs.GetFloat("green_image2"), 3);
     }
 
     [Fact]
