@@ -103,7 +103,7 @@ public class Cloud_Pop_up : MonoBehaviour {
 			{
 				gameObject.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("thinking_clouds/"+4);
 			}
-				Debug.Log(temp_array2[i_test1]+"111.........");
+				Debug.Log("111.........");
 			}
 		}else if(templ.Length==2 ||templ.Length==3){
 			// With two or three distinct values, one of the tied lowest parts is picked at random.

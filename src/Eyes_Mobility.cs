@@ -30,6 +30,13 @@ public class Eyes_Mobility : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
+		// Any left click anywhere turns the spring off, if it is still there, and starts dragging,
+		// and nothing ever sets clickedOn back to false. Read once a frame, so no click is missed.
+		if (Input.GetMouseButtonDown (0)) {
+			if (spring != null)
+				spring.enabled = false;
+			clickedOn = true;
+		}
 		if (spring != null) {
 
 			// When the body slows down after release, the spring is removed and the earlier speed
@@ -50,12 +57,6 @@ public class Eyes_Mobility : MonoBehaviour
 	{
 		if (clickedOn) {
 			Dragging ();
-		}
-		// Any left click anywhere turns the spring off and starts dragging, and nothing ever sets
-		// clickedOn back to false.
-		if (Input.GetMouseButtonDown (0)) {
-			spring.enabled = false;
-			clickedOn = true;
 		}
 		if (Input.GetMouseButtonUp (0)) {
 

@@ -17,7 +17,7 @@ public class Fill_Sub_bar : MonoBehaviour
 		j = 0;
 		for(int i = 0; i < gameObject.transform.childCount; i++)
 		{
-			if(folder_Name != null)
+			if(!string.IsNullOrEmpty(folder_Name))
 			{
 
 				// j counts from 1 to match the resource file names 1, 2, 3 and so on; every child

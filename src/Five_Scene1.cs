@@ -352,15 +352,15 @@ public class Five_Scene1 : MonoBehaviour {
 
 	/// <summary>
 	/// Runs one second after a colour pick. It loads the sprite at
-	/// Resources/&lt;folder_name&gt;/&lt;carNumber&gt;; if nothing is found the sprite becomes
-	/// null.
+	/// Resources/&lt;folder_name&gt;/&lt;carColorNumber&gt;, the colour just picked; if nothing is found
+	/// the sprite becomes null.
 	/// </summary>
 	void CarColor_Number(){
 
 		// A zero-time alpha tween to 1 makes the sprite fully opaque at once.
 		iTween.ColorTo (sprite_change, iTween.Hash ("a", 1f, "time", 0f, "delay", 0f, "oncomplete", "not", "oncompletetarget", this.gameObject));
 		sprite_change.GetComponent<SpriteRenderer> ().enabled = true;
-		sprite_change.GetComponent<SpriteRenderer> ().sprite = Resources.Load<Sprite>(folder_name + "/" + GameManager.Instance.carNumber);
+		sprite_change.GetComponent<SpriteRenderer> ().sprite = Resources.Load<Sprite>(folder_name + "/" + GameManager.Instance.carColorNumber);
 
 		// Starts at 1, so child 0 gets no collider. Each call adds another PolygonCollider2D to
 		// the same children, so repeated picks stack them.

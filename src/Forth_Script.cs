@@ -22,9 +22,9 @@ public class Forth_Script : MonoBehaviour {
 	// arrays are zero-based. image_use must be at least as long as tire_sprites, and this object
 	// needs that many children, in the same order as the wheels.
 	for (int i = 1; i <= tire_sprites.Length; i++) {
-			// A null folder_Name keeps the sprites assigned in the inspector. An empty one still
-			// loads, from "/tireN".
-			if (folder_Name != null) {
+			// A null or empty folder_Name (a blank inspector field) keeps the sprites assigned in
+			// the inspector.
+			if (!string.IsNullOrEmpty (folder_Name)) {
 				tire_sprites [i - 1] =
 					(Sprite)Resources.Load<Sprite> (folder_Name + "/tire" + i);
 			}

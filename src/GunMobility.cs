@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Aims the turret at the pointer every physics step and fires a bullet on each left click. Also
+/// Aims the turret at the pointer every frame and fires a bullet on each left click. Also
 /// shows which colours are unlocked.
 /// </summary>
 public class GunMobility : MonoBehaviour {
@@ -76,7 +76,7 @@ public class GunMobility : MonoBehaviour {
 	void AdsShow()
     {
     }
-	void FixedUpdate () 
+	void Update () 
     {
         Vector3 vel = Camera.main.ScreenToWorldPoint(Input.mousePosition);
         // The turret looks from the pointer towards itself, with world forward as the up hint, so

@@ -14,9 +14,8 @@ public class JallyEffect : MonoBehaviour
         // 0.85 by 1.2.
         iTween.ScaleTo(gameObject, iTween.Hash("x", gameObject.transform.localScale.x + ScaleEffectX, "y", gameObject.transform.localScale.y + ScaleEffectY, "time", time, "easeType", iTween.EaseType.easeInOutBounce,"looptype",iTween.LoopType.pingPong));
 	
-		// The target angle comes from localScale.z, not from the rotation, so it is that scale
-		// value plus RotateEffectZ.
-		iTween.RotateTo(gameObject, iTween.Hash("z",gameObject.transform.localScale.z + RotateEffectZ,"time",time,"easeType",iTween.EaseType.easeInOutBack,"looptype",iTween.LoopType.pingPong));
+		// The target angle is the starting z rotation plus RotateEffectZ.
+		iTween.RotateTo(gameObject, iTween.Hash("z",gameObject.transform.eulerAngles.z + RotateEffectZ,"time",time,"easeType",iTween.EaseType.easeInOutBack,"looptype",iTween.LoopType.pingPong));
 	}
 	
 	// Update is called once per frame

@@ -71,10 +71,10 @@ public class Oil_Rotate : MonoBehaviour {
         {
             for (int i = 0; i < things_scale.Length; i++)
             {
-                // Each item's tween calls Oil_Function2 on completion. With three items the step
-                // runs three times, and with an empty array it never runs.
-                iTween.ScaleTo(things_scale[i], iTween.Hash("scale", Vector3.one, "time", Itween_time, "delay", Itween_delay, "oncomplete", "Oil_Function2", "oncompletetarget", gameObject));
+                iTween.ScaleTo(things_scale[i], iTween.Hash("scale", Vector3.one, "time", Itween_time, "delay", Itween_delay));
             }
+            // The next step runs once, when the tweens end, whatever the number of items.
+            Invoke("Oil_Function2", Itween_delay + Itween_time);
         }
     }
     void Oil_Function2()

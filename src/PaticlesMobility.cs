@@ -12,6 +12,7 @@ public class PaticlesMobility : MonoBehaviour
 	void FixedUpdate ()
 	{
 		Vector3 mouseWorldPos = Camera.main.ScreenToWorldPoint (Input.mousePosition);
+		mouseWorldPos.z = 0f;
 		// Turns the object to face away from the pointer; only the z angle is kept, so it stays
 		// flat in 2D.
 		Quaternion spin = Quaternion.LookRotation (transform.position - mouseWorldPos, Vector3.forward);

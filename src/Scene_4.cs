@@ -905,7 +905,10 @@ public class Scene_4 : MonoBehaviour
     /// </summary>
     void coin_speed()
     {
-        Instantiate(Coin_Score, GameObject.Find("car1").transform.position, Quaternion.identity);
+        if (Coin_Score)
+        {
+            Instantiate(Coin_Score, GameObject.Find("car1").transform.position, Quaternion.identity);
+        }
     }
 
     void ImageEffects()

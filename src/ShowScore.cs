@@ -22,10 +22,9 @@ public class ShowScore : MonoBehaviour
     {
         // Writes first, so any change to coin_score elsewhere is saved within one frame.
         PlayerPrefs.SetInt("coin", GameManager.Instance.coin_score);
-        // At zero or below the text is left unchanged, so it keeps showing the last positive
-        // total.
+        // At zero or below the text shows the saved total too, so a spent-down counter reads 0.
         if (PlayerPrefs.GetInt("coin") <= 0)
-            PlayerPrefs.GetInt("coin", 0);
+            gameObject.GetComponent<tk2dTextMesh>().text = PlayerPrefs.GetInt("coin", 0).ToString();
         else
             gameObject.GetComponent<tk2dTextMesh>().text =
                 GameManager.Instance.coin_score.ToString();

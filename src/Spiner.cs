@@ -155,11 +155,14 @@ public class Spiner : MonoBehaviour {
 
 	void spinner_time()
 	{
-		GameManager.Instance.spinner_counter_timer ++;
+		// Counts only while the wheel is locked, so a ready wheel keeps 0 and starts ready again.
+		if (GameManager.Instance.spinner_rotation_on_off == false)
+			GameManager.Instance.spinner_counter_timer ++;
 		// 1000 ticks is about 16.7 minutes.
 		if (GameManager.Instance.spinner_counter_timer == 1000) {
 			GameManager.Instance.spinner_counter_timer = 0;
 			GameManager.Instance.spinner_rotation_on_off = true;
+			free_video_spiner.GetComponent<SpriteRenderer> ().sprite = Resources.Load<Sprite>("spinner/1");
 		}
 		PlayerPrefs.SetInt ("GameManager.Instance.spinner_counter_timer", GameManager.Instance.spinner_counter_timer);
 	}

@@ -411,7 +411,10 @@ public class Third_Scene : MonoBehaviour {
 	}
 	void coin_speed ()
 	{
-		GameObject g11 =(GameObject)Instantiate(Coin_Score,GameObject.Find("car1").transform.position,Quaternion.identity);
+		if (Coin_Score) 
+		{
+			GameObject g11 =(GameObject)Instantiate(Coin_Score,GameObject.Find("car1").transform.position,Quaternion.identity);
+		}
 
 	}
 	void ImageEffects ()

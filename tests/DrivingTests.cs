@@ -357,7 +357,7 @@ public class DrivingTests
     }
 
     [Fact]
-    public void CoinSavesTotalOnlyWhenItLandsAndCounterKeepsLastTotalAtZero()
+    public void CoinSavesTotalOnlyWhenItLandsAndCounterShowsZeroWhenSpent()
     {
         GameObject coin = Coins();
         G.coin_score = 3;
@@ -377,7 +377,7 @@ public class DrivingTests
         Assert.Equal("4", text.text);
         G.coin_score = 0;
         Host.Step();
-        Assert.Equal("4", text.text);
+        Assert.Equal("0", text.text);
         Assert.Equal(0, PlayerPrefs.GetInt("coin"));
     }
 }

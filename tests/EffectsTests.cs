@@ -9,30 +9,59 @@ public class EffectsTests
     static void Near(float e, float a, float tol = 0.03f) { Assert.InRange(a, e - tol, e + tol); }
     static void Near(Vector3 e, Vector3 a) { Assert.True((e - a).magnitude < 0.03f, e + " vs " + a); }
 
-    [Fact]
-    public void ClickFreesTheSpringAndTheEyeFollowsThePointerWithinMaxStretch()
+    static GameObject Eye(out GameObject catapult, out SpringJoint2D spring)
     {
         Scene.Reset();
-        GameObject catapult = Scene.Sprite("catapult", 2, 1);
+        catapult = Scene.Sprite("catapult", 2, 1);
         GameObject eye = Scene.Sprite("eye", 2, 1);
         eye.AddComponent<Rigidbody2D>();
         eye.AddComponent<CircleCollider2D>();
-        SpringJoint2D spring = eye.AddComponent<SpringJoint2D>();
+        spring = eye.AddComponent<SpringJoint2D>();
         spring.connectedBody = catapult.AddComponent<Rigidbody2D>();
         eye.AddComponent<Eyes_Mobility>();
         Host.Step();
+        return eye;
+    }
+
+    [Fact]
+    public void ClickFreesTheSpringAndTheEyeFollowsThePointerWithinMaxStretch()
+    {
+        GameObject catapult;
+        SpringJoint2D spring;
+        GameObject eye = Eye(out catapult, out spring);
         Host.PointAt(new Vector3(3, 2, 0));
         Host.Step();
         Assert.True(spring.enabled);
         Assert.Equal(new Vector3(2, 1, 0), eye.transform.position);
 
+        Time.fixedDeltaTime = 1f; // the click's frame holds no physics step
         Host.Click(catapult, new Vector3(3, 2, 0));
         Assert.False(spring.enabled);
+        Time.fixedDeltaTime = 0.02f;
         Host.Step();
         Assert.Equal(new Vector3(3, 2, 0), eye.transform.position);
         Host.PointAt(new Vector3(2, 9, 0));
         Host.Step();
         Assert.Equal(new Vector3(2, 4, 0), eye.transform.position);
+        Assert.DoesNotContain(Host.Log, l => l.Contains("Exception"));
+    }
+
+    [Fact]
+    public void EyeThatSlowedLetsGoOfItsSpringAndALaterClickStillDragsIt()
+    {
+        GameObject catapult;
+        SpringJoint2D spring;
+        GameObject eye = Eye(out catapult, out spring);
+        Rigidbody2D body = eye.GetComponent<Rigidbody2D>();
+        body.velocity = new Vector2(4, 0);
+        Host.Step();
+        body.velocity = new Vector2(1, 0);
+        Host.Step();
+        Assert.False(spring);
+        Assert.Equal(new Vector2(4, 0), body.velocity);
+        Host.Click(catapult, new Vector3(3, 2, 0));
+        Host.Step();
+        Assert.Equal(new Vector3(3, 2, 0), eye.transform.position);
         Assert.DoesNotContain(Host.Log, l => l.Contains("Exception"));
     }
 
@@ -215,7 +244,7 @@ public class EffectsTests
         Rotation spin = Add<Rotation>("spin");
         Rotation1 r1 = Add<Rotation1>("r1");
         r1.zRotation = 90;
-        shake_position shake = Add<shake_position>("shake", 1, 1);
+        shake_position shake = Add<shake_position>("shake", 10, 1);
         shake.shake_positions = 1;
         SpinScript y = Add<SpinScript>("y");
         y.speed = 90;
@@ -223,10 +252,9 @@ public class EffectsTests
         Host.Run(0.98f);
         Near(345.4f, spin.transform.eulerAngles.z, 0.5f);
         Near(90f, y.transform.eulerAngles.y);
-        Assert.Equal(new Vector3(1, 1, 0), shake.transform.position);
-        Host.Run(0.5f);
-        Assert.NotEqual(1f, shake.transform.position.x);
-        Assert.InRange(shake.transform.position.x, -1f, 3f);
+        Assert.Equal(new Vector3(10, 1, 0), shake.transform.position);
+        for (int i = 0; i < 25; i++) { Host.Step(); Assert.InRange(shake.transform.position.x, 9f, 11f); }
+        Assert.NotEqual(10f, shake.transform.position.x);
         Assert.Equal(1f, shake.transform.position.y);
         Assert.NotNull(r1.GetComponent<Rotation1>());
         Host.Run(0.6f);

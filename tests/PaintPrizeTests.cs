@@ -62,6 +62,13 @@ public class PaintPrizeTests
         Assert.Equal(0.1f, PlayerPrefs.GetFloat("green_image2"));
         Assert.Equal(100, GameObject.Find("coin(Clone)").GetComponent<Renderer>().sortingOrder);
         Assert.False(bullet || sphere);
+
+        // One bullet a click, whether the frame holds several physics steps or none.
+        Time.fixedDeltaTime = 0.005f;
+        Host.Click(turret, new Vector3(3, 4, 0));
+        Time.fixedDeltaTime = 1f;
+        Host.Click(turret, new Vector3(3, 4, 0));
+        Assert.Equal(2, Count("bullet(Clone)"));
     }
 
     [Fact]
@@ -180,6 +187,7 @@ public class PaintPrizeTests
         Assert.False(GameManager.Instance.spinner_rotation_on_off);
         Host.Run(2f);
         Assert.True(GameManager.Instance.spinner_rotation_on_off);
+        Host.Run(3f);
 
         Application.LoadLevel(0);
         Host.Step();

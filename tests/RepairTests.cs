@@ -121,6 +121,18 @@ public class RepairTests
     }
 
     [Fact]
+    public void RepairEndsWithoutErrorWhenNoCoinPrefabIsSet()
+    {
+        Build();
+        s.Coin_Score = null;
+        Host.Run(5.1f);
+        Host.Send(s.gameObject, "Tool4447");
+        Host.Run(7f);
+        Repaired(1f);
+        Assert.DoesNotContain(Host.Log, l => l.Contains("Exception"));
+    }
+
+    [Fact]
     public void StepsUnlockOnlyInOrderAndStartClearsTheWireFlags()
     {
         Build();
@@ -225,7 +237,10 @@ public class RepairTests
         GameObject cap = Scene.Sprite("cap", 0, 0, r.gameObject), thing = Scene.Sprite("thing"), drop = Scene.Sprite("drop");
         thing.transform.localScale = Vector3.zero;
         drop.SetActive(false);
-        r.things_scale = new[] { thing };
+        r.things_scale = new[] { thing, Scene.Sprite("thing2") };
+        Oil_Rotate none = new GameObject("empty").AddComponent<Oil_Rotate>();
+        none.direct_itween = 0; none.function_name = "Done";
+        Receiver target = (none.targetObject = new GameObject("target")).AddComponent<Receiver>();
         r.droping_image = drop;
         r.oil_particles = Go("oil_particles");
         r.direct_itween = 0; r.ScriptNumber = 1;
@@ -239,7 +254,9 @@ public class RepairTests
         Assert.Equal(Vector3.one, cap.transform.localScale);
         Assert.False(Playing("oil_particles") || drop.activeSelf);
         Host.Run(2.1f);
-        Assert.Contains("Script Number is out Of Range............", Host.Log);
+        // The step after the reveal runs once, for two items or none.
+        Assert.Single(Host.Log, "Script Number is out Of Range............");
+        Assert.Equal(1, target.calls);
     }
 
     static Image Dial(string n) { return new GameObject(n).AddComponent<Image>(); }
@@ -282,7 +299,11 @@ public class RepairTests
         Fill_Sub_bar bar = new GameObject("bar").AddComponent<Fill_Sub_bar>();
         bar.folder_Name = "wire";
         for (int i = 0; i < 3; i++) Dial("part").transform.SetParent(bar.transform);
+        Image kept = Dial("kept");
+        kept.sprite = new Sprite { name = "inspector" };
+        kept.transform.SetParent(new GameObject("blank").AddComponent<Fill_Sub_bar>().transform);
         Host.Step();
         Assert.Equal(new[] { "wire/1", "wire/2", "wire/3" }, bar.GetComponentsInChildren<Image>().Select(i => i.sprite.name));
+        Assert.Equal("inspector", kept.sprite.name);
     }
 }

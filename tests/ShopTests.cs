@@ -24,7 +24,7 @@ public class ShopTests
         for (int i = 0; i < n; i++) Scene.Sprite("badge", 0, 0, Scene.Sprite("button" + i, 0, 0, go));
         MonoBehaviour shop = (MonoBehaviour)go.AddComponent(type);
         foreach (string p in new[] { "Particles1", "Particles2", "Particles3", "Particles4" }) Set(shop, p, Scene.Particles(p));
-        Set(shop, "tire_sprites", new Sprite[n]);
+        Set(shop, "tire_sprites", Enumerable.Range(1, n).Select(i => new Sprite { name = "inspector" + i }).ToArray());
         Set(shop, "image_use", new GameObject[n]);
         Set(shop, "cloud_pop_up", Scene.Sprite("cloud"));
         Set(shop, "Coin_Score", Host.Prefab("Coin"));
@@ -59,6 +59,8 @@ public class ShopTests
 
         Pick(shop, "Tire3", 2);
         Assert.Equal(3, picked());
+        // A blank folder name keeps the wheels set in the inspector.
+        if (type == typeof(Forth_Script)) Assert.Equal("inspector3", Slot(0).sprite.name);
         Pick(shop, method, index);
         Assert.Equal(3, picked());
         Assert.Equal(price - 1, Gm.coin_score);
@@ -186,7 +188,7 @@ public class ShopTests
     }
 
     [Fact]
-    public void PickerPaysEachFirstTimeRewardOnceAndShowsTheCarPicture()
+    public void PickerPaysEachFirstTimeRewardOnceAndShowsThePickedColour()
     {
         Scene.Reset();
         Gm.carNumber = 5;
@@ -208,7 +210,7 @@ public class ShopTests
 
         Host.Run(1.1f);
         Assert.True(picture.enabled);
-        Assert.Equal("wash/5", picture.sprite.name);
+        Assert.Equal("wash/3", picture.sprite.name);
         Assert.Equal(1f, picture.color.a);
         Transform parts = shop.check_child_enable_boxcolder.transform;
         Assert.Null(parts.GetChild(0).GetComponent<PolygonCollider2D>());

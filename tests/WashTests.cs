@@ -175,6 +175,16 @@ public class WashTests
         Assert.Equal(3, Application.loadedLevel);
     }
 
+    [Fact]
+    public void WashEndsWithoutErrorWhenNoCoinPrefabIsSet()
+    {
+        Wash().Coin_Score = null;
+        Host.Send(host, "Tool4");
+        Host.Run(7f);
+        Assert.Equal(new Vector3(6, -3, 0), a[0].transform.position);
+        Assert.DoesNotContain(Host.Log, l => l.Contains("Exception"));
+    }
+
     Scene_33 Clean(int level)
     {
         Scene.Reset();

@@ -23,6 +23,7 @@ namespace UnityEngine
         static int? levelToLoad;
         static bool inFrame;
         static int frameCount;
+        static float fixedClock;
 
         /// <summary>Addresses passed to Application.OpenURL, which opens nothing here.</summary>
         public static readonly List<string> OpenedUrls = new List<string>();
@@ -35,8 +36,8 @@ namespace UnityEngine
             foreach (GameObject go in scene.ToList()) DestroyNow(go);
             scene.Clear(); invokes.Clear(); coroutines.Clear(); destroys.Clear(); resources.Clear(); sprites.Clear();
             OpenedUrls.Clear(); Log.Clear(); PlayerPrefs.DeleteAll();
-            levelToLoad = null; inFrame = false;
-            Application.loadedLevel = 0; Time.time = 0; Time.deltaTime = 0;
+            levelToLoad = null; inFrame = false; fixedClock = 0;
+            Application.loadedLevel = 0; Time.time = 0; Time.deltaTime = 0; Time.fixedDeltaTime = 0.02f;
             Input.mousePosition = Vector3.zero; Input.ClearFrame();
         }
 
@@ -50,7 +51,8 @@ namespace UnityEngine
 
         /// <summary>
         /// One frame; the engine's events (pointer, physics) are delivered after the new behaviours have
-        /// started and before FixedUpdate and Update, as Unity delivers them.
+        /// started and before FixedUpdate and Update, as Unity delivers them. FixedUpdate runs once for
+        /// each physics step of Time.fixedDeltaTime that the frame's time completes: none, one or several.
         /// </summary>
         static void Frame(float seconds, Action events)
         {
@@ -61,7 +63,8 @@ namespace UnityEngine
             foreach (GameObject go in Objects.ToList()) Wake(go);
             foreach (MonoBehaviour mb in Running()) if (!mb.started && mb.awoken) { mb.started = true; Call(mb, "Start", null); }
             if (events != null) events();
-            foreach (MonoBehaviour mb in Running()) if (mb.started) Call(mb, "FixedUpdate", null);
+            for (fixedClock += seconds; fixedClock > Time.fixedDeltaTime - 1e-5f; fixedClock -= Time.fixedDeltaTime)
+                foreach (MonoBehaviour mb in Running()) if (mb.started) Call(mb, "FixedUpdate", null);
             foreach (MonoBehaviour mb in Running()) if (mb.started) Call(mb, "Update", null);
             foreach (Invocation inv in invokes.ToList())
             {
@@ -329,7 +332,8 @@ namespace UnityEngine
     {
         public static float time { get; internal set; }
         public static float deltaTime { get; internal set; }
-        public static float fixedDeltaTime { get { return deltaTime; } }
+        /// <summary>The physics step, 0.02 s as in Unity unless set.</summary>
+        public static float fixedDeltaTime { get; set; } = 0.02f;
     }
 
     public static class Application

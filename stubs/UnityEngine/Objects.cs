@@ -145,8 +145,11 @@ namespace UnityEngine
     public class Behaviour : Component
     {
         [NonSerialized] bool isEnabled = true;
-        public bool enabled { get { return isEnabled; } set { isEnabled = value; } }
+        /// <summary>As in Unity, a destroyed behaviour can't be read or set.</summary>
+        public bool enabled { get { return Alive().isEnabled; } set { Alive().isEnabled = value; } }
+        Behaviour Alive() { if (destroyed) throw new MissingReferenceException("The " + GetType().Name + " has been destroyed."); return this; }
     }
+    public class MissingReferenceException : Exception { public MissingReferenceException(string message) : base(message) { } }
 
     public class YieldInstruction { }
     public sealed class WaitForSeconds : YieldInstruction
