@@ -43,7 +43,7 @@ public class CollissionScript : MonoBehaviour
 				iTween.ColorTo (other.gameObject, iTween.Hash ("a", Alpha_Value, "time", itween_time, "delay", itween_delay, "oncomplete", "not", "oncompletetarget", gameObject));
 			if (Particles) {
 
-					GameObject particles = (GameObject)Instantiate (Particles, other.gameObject.transform.position, Quaternion.identity);
+					GameObject particles = Instantiate (Particles, other.gameObject.transform.position, Quaternion.identity);
 				particles.GetComponent<Renderer> ().sortingOrder = 100;
 
 			}
@@ -69,7 +69,7 @@ public class CollissionScript : MonoBehaviour
 		{
 		case 0:
 			if (Particles1) {
-				GameObject burstParticles = (GameObject)Instantiate (Particles1, gameObject.transform.position, Quaternion.identity);
+				GameObject burstParticles = Instantiate (Particles1, gameObject.transform.position, Quaternion.identity);
 				burstParticles.GetComponent<Renderer>().sortingOrder = 100;
 			}
 
@@ -77,7 +77,7 @@ public class CollissionScript : MonoBehaviour
 			// adds 0.2 to green_Img3, so five passes take it from 0 to 1.
 			if (GameManager.Instance.green_Img3 < 1 || PlayerPrefs.GetInt("green_image3_2f") == 0) {
 				GameManager.Instance.green_image3_2f =22;
-				GameObject coinScore = (GameObject)Instantiate (Coin_Score, GameObject.Find ("car1").transform.position, Quaternion.identity);
+				GameObject coinScore = Instantiate (Coin_Score, GameObject.Find ("car1").transform.position, Quaternion.identity);
 				if (GameManager.Instance.green_Img3 < 1) {
 					GameManager.Instance.green_Img3 += 0.2f;
 				}

@@ -36,7 +36,7 @@ public class ColumnSpawnScript : MonoBehaviour
 		// An int Random.Range excludes its upper bound, so only loaded items 0 to 6 can be picked.
 		// "Hardles" must hold at least seven assets.
 		GameObject go = loadedList[Random.Range(0, 7)] as GameObject;
-		go = Instantiate (go) as GameObject;
+		go = Instantiate (go);
 		// Parenting under columns_check is what makes BirdScript1's IsChildOf check award coins
 		// for this obstacle.
 		go.transform.parent = columns_check.transform;

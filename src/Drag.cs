@@ -32,7 +32,7 @@ public class Drag : MonoBehaviour
 		setPosOnUP=gameObject.transform.position;
 		if (gameObject.name=="tool2")
 		{
-			GameObject particles = (GameObject)Instantiate (Particles3, gameObject.transform.position, Quaternion.identity);
+			GameObject particles = Instantiate (Particles3, gameObject.transform.position, Quaternion.identity);
 			particles.GetComponent<Renderer>().sortingOrder = 100;
 
 
@@ -48,13 +48,13 @@ public class Drag : MonoBehaviour
 
 		if (gameObject.name=="tool3"){
 
-			GameObject particles = (GameObject)Instantiate (Particles3, gameObject.transform.position, Quaternion.identity);
+			GameObject particles = Instantiate (Particles3, gameObject.transform.position, Quaternion.identity);
 
 				particles.GetComponent<Renderer>().sortingOrder = 100;
 			// Indication and IndicationPosition are paired by index, so IndicationPosition must
 			// have at least as many entries as Indication.
 			for(int i=0;i<Indication.Length;i++){
-				GameObject indication=(GameObject)Instantiate (Indication [i], IndicationPosition [i].transform.position, Quaternion.identity);
+				GameObject indication=Instantiate (Indication [i], IndicationPosition [i].transform.position, Quaternion.identity);
 				Destroy (indication, 3f);
 			}
 			gameObject.GetComponent<tk2dSpriteAnimator> ().Play ();
@@ -62,7 +62,7 @@ public class Drag : MonoBehaviour
 
 		if (gameObject.name=="tool4"){
 
-			GameObject particles = (GameObject)Instantiate (Particles3, gameObject.transform.position, Quaternion.identity);
+			GameObject particles = Instantiate (Particles3, gameObject.transform.position, Quaternion.identity);
 
 				particles.GetComponent<Renderer>().sortingOrder = 100;
 			GameObject.Find("cloth_sound").GetComponent<AudioSource>().Play();

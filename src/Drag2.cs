@@ -42,7 +42,7 @@ public class Drag2 : MonoBehaviour {
 			
 			for(int i=0;i<Indication.Length;i++)
 			{
-				GameObject indication = (GameObject)Instantiate(Indication[i], IndicationPosition[i].transform.position, Quaternion.identity);
+				GameObject indication = Instantiate(Indication[i], IndicationPosition[i].transform.position, Quaternion.identity);
 				Destroy(indication,3.0f);
 				
 			}

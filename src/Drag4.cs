@@ -39,7 +39,7 @@ public class Drag4 : MonoBehaviour {
 			
 			// Every tool spawns Particles3. Sorting order 100 draws the burst over sprites with a
 			// lower order.
-			GameObject Particles = (GameObject)Instantiate(Particles3, gameObject.transform.position, Quaternion.identity);
+			GameObject Particles = Instantiate(Particles3, gameObject.transform.position, Quaternion.identity);
 			Particles.GetComponent<Renderer>().sortingOrder = 100;
 			// The sound and animation run while tool1 is held, and OnMouseUp stops them.
 			GameObject.Find ("tool1_sound").GetComponent<AudioSource>().Play();
@@ -47,7 +47,7 @@ public class Drag4 : MonoBehaviour {
 		}
 
 		if(gameObject.name=="tool2"){
-			GameObject Particles = (GameObject)Instantiate(Particles3, gameObject.transform.position, Quaternion.identity);
+			GameObject Particles = Instantiate(Particles3, gameObject.transform.position, Quaternion.identity);
 			Particles.GetComponent<Renderer>().sortingOrder = 100;
 
 			GameObject.Find ("tool2_sound").GetComponent<AudioSource>().Play();
@@ -56,13 +56,13 @@ public class Drag4 : MonoBehaviour {
 		}
 
 		if(gameObject.name=="oil_bottle"){
-			GameObject Particles = (GameObject)Instantiate(Particles3, gameObject.transform.position, Quaternion.identity);
+			GameObject Particles = Instantiate(Particles3, gameObject.transform.position, Quaternion.identity);
 			Particles.GetComponent<Renderer>().sortingOrder = 100;
 
 		}
 
 		if(gameObject.name=="tool4"){
-			GameObject Particles = (GameObject)Instantiate(Particles3, gameObject.transform.position, Quaternion.identity);
+			GameObject Particles = Instantiate(Particles3, gameObject.transform.position, Quaternion.identity);
 			Particles.GetComponent<Renderer>().sortingOrder = 100;
 			
 			// tool4 shares tool2_sound with tool2 but has its own dust particles.

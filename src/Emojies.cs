@@ -89,9 +89,9 @@ public class Emojies : MonoBehaviour
 		GameManager.Instance.emoji_Number = 1;
 		GameObject Particel_clone;
 
-		Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity) as GameObject;
+		Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 
-		Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity) as GameObject;
+		Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 
 
 		// The renderer may have been switched off by Stickers_Non_Use(false), so it is turned back
@@ -124,8 +124,8 @@ public class Emojies : MonoBehaviour
 
 		GameObject Particel_clone;
 
-		Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity) as GameObject;
-		Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity) as GameObject;
+		Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
+		Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 
 		
 
@@ -144,9 +144,9 @@ public class Emojies : MonoBehaviour
 		GameManager.Instance.emoji_Number = 3;
 		GameObject Particel_clone;
 
-		Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity) as GameObject;
+		Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 
-		Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity) as GameObject;
+		Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 
 		if (GameObject.Find ("car1").transform.GetChild (3).GetComponent<SpriteRenderer> ().enabled == false) {
 			GameObject.Find ("car1").transform.GetChild (3).GetComponent<SpriteRenderer> ().enabled = true;
@@ -193,9 +193,9 @@ public class Emojies : MonoBehaviour
 			GameManager.Instance.emoji_Number = 4;
 			GameObject Particel_clone;
 			
-			Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity) as GameObject;
+			Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
-			Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity) as GameObject;
+			Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
 			
 			// Paid handlers don't enable the renderer themselves; Stickers_Non_Use(true) right
@@ -234,9 +234,9 @@ public class Emojies : MonoBehaviour
 			GameManager.Instance.emoji_Number = 5;
 			GameObject Particel_clone;
 			
-			Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity) as GameObject;
+			Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
-			Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity) as GameObject;
+			Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
 			
 			GameObject.Find ("car1").transform.GetChild (3).gameObject.GetComponent<SpriteRenderer> ().sprite = tire_sprites [tire_index];
@@ -273,9 +273,9 @@ public class Emojies : MonoBehaviour
 			GameManager.Instance.emoji_Number = 6;
 			GameObject Particel_clone;
 			
-			Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity) as GameObject;
+			Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
-			Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity) as GameObject;
+			Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
 			
 			GameObject.Find ("car1").transform.GetChild (3).gameObject.GetComponent<SpriteRenderer> ().sprite = tire_sprites [tire_index];
@@ -312,9 +312,9 @@ public class Emojies : MonoBehaviour
 			GameManager.Instance.emoji_Number = 7;
 			GameObject Particel_clone;
 			
-			Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity) as GameObject;
+			Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
-			Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity) as GameObject;
+			Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
 			
 			GameObject.Find ("car1").transform.GetChild (3).gameObject.GetComponent<SpriteRenderer> ().sprite = tire_sprites [tire_index];
@@ -352,9 +352,9 @@ public class Emojies : MonoBehaviour
 			GameManager.Instance.emoji_Number = 8;
 			GameObject Particel_clone;
 			
-			Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity) as GameObject;
+			Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
-			Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity) as GameObject;
+			Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
 			
 			GameObject.Find ("car1").transform.GetChild (3).gameObject.GetComponent<SpriteRenderer> ().sprite = tire_sprites [tire_index];
@@ -392,9 +392,9 @@ public class Emojies : MonoBehaviour
 			GameManager.Instance.emoji_Number = 9;
 			GameObject Particel_clone;
 			
-			Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity) as GameObject;
+			Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
-			Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity) as GameObject;
+			Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
 			
 			GameObject.Find ("car1").transform.GetChild (3).gameObject.GetComponent<SpriteRenderer> ().sprite = tire_sprites [tire_index];
@@ -431,9 +431,9 @@ public class Emojies : MonoBehaviour
 			GameManager.Instance.emoji_Number = 10;
 			GameObject Particel_clone;
 			
-			Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity) as GameObject;
+			Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
-			Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity) as GameObject;
+			Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
 			
 			GameObject.Find ("car1").transform.GetChild (3).gameObject.GetComponent<SpriteRenderer> ().sprite = tire_sprites [tire_index];
@@ -470,9 +470,9 @@ public class Emojies : MonoBehaviour
 			GameManager.Instance.emoji_Number = 11;
 			GameObject Particel_clone;
 			
-			Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity) as GameObject;
+			Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
-			Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity) as GameObject;
+			Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
 			
 			GameObject.Find ("car1").transform.GetChild (3).gameObject.GetComponent<SpriteRenderer> ().sprite = tire_sprites [tire_index];
@@ -509,9 +509,9 @@ public class Emojies : MonoBehaviour
 			GameManager.Instance.emoji_Number = 12;
 			GameObject Particel_clone;
 			
-			Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity) as GameObject;
+			Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
-			Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity) as GameObject;
+			Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
 			
 			GameObject.Find ("car1").transform.GetChild (3).gameObject.GetComponent<SpriteRenderer> ().sprite = tire_sprites [tire_index];
@@ -549,9 +549,9 @@ public class Emojies : MonoBehaviour
 			GameManager.Instance.emoji_Number = 13;
 			GameObject Particel_clone;
 			
-			Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity) as GameObject;
+			Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
-			Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity) as GameObject;
+			Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
 			
 			GameObject.Find ("car1").transform.GetChild (3).gameObject.GetComponent<SpriteRenderer> ().sprite = tire_sprites [tire_index];
@@ -588,9 +588,9 @@ public class Emojies : MonoBehaviour
 			GameManager.Instance.emoji_Number = 14;
 			GameObject Particel_clone;
 			
-			Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity) as GameObject;
+			Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
-			Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity) as GameObject;
+			Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
 			
 			GameObject.Find ("car1").transform.GetChild (3).gameObject.GetComponent<SpriteRenderer> ().sprite = tire_sprites [tire_index];
@@ -627,9 +627,9 @@ public class Emojies : MonoBehaviour
 			GameManager.Instance.emoji_Number = 15;
 			GameObject Particel_clone;
 			
-			Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity) as GameObject;
+			Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
-			Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity) as GameObject;
+			Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
 			
 			GameObject.Find ("car1").transform.GetChild (3).gameObject.GetComponent<SpriteRenderer> ().sprite = tire_sprites [tire_index];

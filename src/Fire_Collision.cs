@@ -92,7 +92,7 @@ public class Fire_Collision : MonoBehaviour
             {
                 // The effect is left in the scene after this projectile is destroyed. Its own
                 // settings decide when it goes away.
-                GameObject effectsInstace = (GameObject)Instantiate(Particles1, other.gameObject.transform.position, Quaternion.identity);
+                GameObject effectsInstace = Instantiate(Particles1, other.gameObject.transform.position, Quaternion.identity);
                 // The particles take the colour of a separate object named "color11", not the
                 // colour of the hit sphere. Each sphere N uses an object whose name is N written
                 // twice.
@@ -109,7 +109,7 @@ public class Fire_Collision : MonoBehaviour
                 GameManager.Instance.color_ative1 = 1;
 
                 //Coin Score
-                GameObject Coin_score_instance = (GameObject)Instantiate(Coin_Score, other.gameObject.transform.position, Quaternion.identity);
+                GameObject Coin_score_instance = Instantiate(Coin_Score, other.gameObject.transform.position, Quaternion.identity);
                 // Draws the coin popup above the other sprites so it stays visible over the car.
                 Coin_score_instance.GetComponent<Renderer>().sortingOrder = 100;
 				//Progress Bar Icon
@@ -139,7 +139,7 @@ public class Fire_Collision : MonoBehaviour
 
             if (Particles1)
             {
-                GameObject effectsInstace = (GameObject)Instantiate(Particles1, other.gameObject.transform.position, Quaternion.identity);
+                GameObject effectsInstace = Instantiate(Particles1, other.gameObject.transform.position, Quaternion.identity);
                 // The particle colour comes from "color22", following the doubled-name pattern.
                 effectsInstace.GetComponent<ParticleSystem>().startColor = GameObject.Find("color22").GetComponent<SpriteRenderer>().color;
 
@@ -149,7 +149,7 @@ public class Fire_Collision : MonoBehaviour
             if (GameObject.Find("color2").GetComponent<SpriteRenderer>().color.a < 1)
             {
                 //Coin Score
-                GameObject Coin_score_instance = (GameObject)Instantiate(Coin_Score, other.gameObject.transform.position, Quaternion.identity);
+                GameObject Coin_score_instance = Instantiate(Coin_Score, other.gameObject.transform.position, Quaternion.identity);
                 Coin_score_instance.GetComponent<Renderer>().sortingOrder = 100;
                 // Here the coin is spawned before the sphere is marked. The order does not matter,
                 // because both happen inside the same check.
@@ -179,7 +179,7 @@ public class Fire_Collision : MonoBehaviour
 
             if (Particles1)
             {
-                GameObject effectsInstace = (GameObject)Instantiate(Particles1, other.gameObject.transform.position, Quaternion.identity);
+                GameObject effectsInstace = Instantiate(Particles1, other.gameObject.transform.position, Quaternion.identity);
                 // The particle colour comes from "color33".
                 effectsInstace.GetComponent<ParticleSystem>().startColor = GameObject.Find("color33").GetComponent<SpriteRenderer>().color;
 
@@ -188,7 +188,7 @@ public class Fire_Collision : MonoBehaviour
             if (GameObject.Find("color3").GetComponent<SpriteRenderer>().color.a < 1)
             {
                 //Coin Score
-                GameObject Coin_score_instance = (GameObject)Instantiate(Coin_Score, other.gameObject.transform.position, Quaternion.identity);
+                GameObject Coin_score_instance = Instantiate(Coin_Score, other.gameObject.transform.position, Quaternion.identity);
                 Coin_score_instance.GetComponent<Renderer>().sortingOrder = 100;
                 GameManager.Instance.color_ative3 = 1;
                 GameObject.Find("color3").GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
@@ -213,7 +213,7 @@ public class Fire_Collision : MonoBehaviour
             //Effects of Sphere Colison
             if (Particles1)
             {
-                GameObject effectsInstace = (GameObject)Instantiate(Particles1, other.gameObject.transform.position, Quaternion.identity);
+                GameObject effectsInstace = Instantiate(Particles1, other.gameObject.transform.position, Quaternion.identity);
                 // The particle colour comes from "color44".
                 effectsInstace.GetComponent<ParticleSystem>().startColor = GameObject.Find("color44").GetComponent<SpriteRenderer>().color;
 
@@ -222,7 +222,7 @@ public class Fire_Collision : MonoBehaviour
             if (GameObject.Find("color4").GetComponent<SpriteRenderer>().color.a < 1)
             {
                 //Coin Score
-                GameObject Coin_score_instance = (GameObject)Instantiate(Coin_Score, other.gameObject.transform.position, Quaternion.identity);
+                GameObject Coin_score_instance = Instantiate(Coin_Score, other.gameObject.transform.position, Quaternion.identity);
                 Coin_score_instance.GetComponent<Renderer>().sortingOrder = 100;
                 GameManager.Instance.color_ative4 = 1;
                 GameObject.Find("color4").GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
@@ -247,7 +247,7 @@ public class Fire_Collision : MonoBehaviour
             //Effects of Sphere Colison
             if (Particles1)
             {
-                GameObject effectsInstace = (GameObject)Instantiate(Particles1, other.gameObject.transform.position, Quaternion.identity);
+                GameObject effectsInstace = Instantiate(Particles1, other.gameObject.transform.position, Quaternion.identity);
                 // The particle colour comes from "color55".
                 effectsInstace.GetComponent<ParticleSystem>().startColor = GameObject.Find("color55").GetComponent<SpriteRenderer>().color;
 
@@ -256,7 +256,7 @@ public class Fire_Collision : MonoBehaviour
             if (GameObject.Find("color5").GetComponent<SpriteRenderer>().color.a < 1)
             {
                 //Coin Score
-                GameObject Coin_score_instance = (GameObject)Instantiate(Coin_Score, other.gameObject.transform.position, Quaternion.identity);
+                GameObject Coin_score_instance = Instantiate(Coin_Score, other.gameObject.transform.position, Quaternion.identity);
                 Coin_score_instance.GetComponent<Renderer>().sortingOrder = 100;
                 GameObject.Find("color5").GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
                 GameManager.Instance.color_ative5 = 1;
@@ -282,7 +282,7 @@ public class Fire_Collision : MonoBehaviour
             //Effects of Sphere Colison
             if (Particles1)
             {
-                GameObject effectsInstace = (GameObject)Instantiate(Particles1, other.gameObject.transform.position, Quaternion.identity);
+                GameObject effectsInstace = Instantiate(Particles1, other.gameObject.transform.position, Quaternion.identity);
                 // The particle colour comes from "color66".
                 effectsInstace.GetComponent<ParticleSystem>().startColor = GameObject.Find("color66").GetComponent<SpriteRenderer>().color;
             }
@@ -291,7 +291,7 @@ public class Fire_Collision : MonoBehaviour
             if (GameObject.Find("color6").GetComponent<SpriteRenderer>().color.a < 1)
             {
                 //Coin Score
-                GameObject Coin_score_instance = (GameObject)Instantiate(Coin_Score, other.gameObject.transform.position, Quaternion.identity);
+                GameObject Coin_score_instance = Instantiate(Coin_Score, other.gameObject.transform.position, Quaternion.identity);
                 Coin_score_instance.GetComponent<Renderer>().sortingOrder = 100;
                 GameObject.Find("color6").GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
                 GameManager.Instance.color_ative6 = 1;
@@ -316,7 +316,7 @@ public class Fire_Collision : MonoBehaviour
             //Effects of Sphere Colison
             if (Particles1)
             {
-                GameObject effectsInstace = (GameObject)Instantiate(Particles1, other.gameObject.transform.position, Quaternion.identity);
+                GameObject effectsInstace = Instantiate(Particles1, other.gameObject.transform.position, Quaternion.identity);
                 // The particle colour comes from "color77".
                 effectsInstace.GetComponent<ParticleSystem>().startColor = GameObject.Find("color77").GetComponent<SpriteRenderer>().color;
 
@@ -326,7 +326,7 @@ public class Fire_Collision : MonoBehaviour
             if (GameObject.Find("color7").GetComponent<SpriteRenderer>().color.a < 1)
             {
                 //Coin Score
-                GameObject Coin_score_instance = (GameObject)Instantiate(Coin_Score, other.gameObject.transform.position, Quaternion.identity);
+                GameObject Coin_score_instance = Instantiate(Coin_Score, other.gameObject.transform.position, Quaternion.identity);
                 Coin_score_instance.GetComponent<Renderer>().sortingOrder = 100;
                 GameObject.Find("color7").GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
                 GameManager.Instance.color_ative7 = 1;
@@ -351,7 +351,7 @@ public class Fire_Collision : MonoBehaviour
             //Effects of Sphere Colison
             if (Particles1)
             {
-                GameObject effectsInstace = (GameObject)Instantiate(Particles1, other.gameObject.transform.position, Quaternion.identity);
+                GameObject effectsInstace = Instantiate(Particles1, other.gameObject.transform.position, Quaternion.identity);
                 // The particle colour comes from "color88".
                 effectsInstace.GetComponent<ParticleSystem>().startColor = GameObject.Find("color88").GetComponent<SpriteRenderer>().color;
 
@@ -361,7 +361,7 @@ public class Fire_Collision : MonoBehaviour
             if (GameObject.Find("color8").GetComponent<SpriteRenderer>().color.a < 1)
             {
                 //Coin Score
-                GameObject Coin_score_instance = (GameObject)Instantiate(Coin_Score, other.gameObject.transform.position, Quaternion.identity);
+                GameObject Coin_score_instance = Instantiate(Coin_Score, other.gameObject.transform.position, Quaternion.identity);
                 Coin_score_instance.GetComponent<Renderer>().sortingOrder = 100;
                 GameObject.Find("color8").GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
                 GameManager.Instance.color_ative8 = 1;
@@ -386,7 +386,7 @@ public class Fire_Collision : MonoBehaviour
             //Effects of Sphere Colison
             if (Particles1)
             {
-                GameObject effectsInstace = (GameObject)Instantiate(Particles1, other.gameObject.transform.position, Quaternion.identity);
+                GameObject effectsInstace = Instantiate(Particles1, other.gameObject.transform.position, Quaternion.identity);
                 // The particle colour comes from "color99".
                 effectsInstace.GetComponent<ParticleSystem>().startColor = GameObject.Find("color99").GetComponent<SpriteRenderer>().color;
 
@@ -396,7 +396,7 @@ public class Fire_Collision : MonoBehaviour
             if (GameObject.Find("color9").GetComponent<SpriteRenderer>().color.a < 1)
             {
                 //Coin Score
-                GameObject Coin_score_instance = (GameObject)Instantiate(Coin_Score, other.gameObject.transform.position, Quaternion.identity);
+                GameObject Coin_score_instance = Instantiate(Coin_Score, other.gameObject.transform.position, Quaternion.identity);
                 Coin_score_instance.GetComponent<Renderer>().sortingOrder = 100;
                 GameObject.Find("color9").GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
                 GameManager.Instance.color_ative9 = 1;
@@ -421,7 +421,7 @@ public class Fire_Collision : MonoBehaviour
             //Effects of Sphere Colison
             if (Particles1)
             {
-                GameObject effectsInstace = (GameObject)Instantiate(Particles1, other.gameObject.transform.position, Quaternion.identity);
+                GameObject effectsInstace = Instantiate(Particles1, other.gameObject.transform.position, Quaternion.identity);
                 // The particle colour comes from "color1010", which is 10 written twice, not 11 or
                 // 100.
                 effectsInstace.GetComponent<ParticleSystem>().startColor = GameObject.Find("color1010").GetComponent<SpriteRenderer>().color;
@@ -431,7 +431,7 @@ public class Fire_Collision : MonoBehaviour
             if (GameObject.Find("color10").GetComponent<SpriteRenderer>().color.a < 1)
             {
                 //Coin Score
-                GameObject Coin_score_instance = (GameObject)Instantiate(Coin_Score, other.gameObject.transform.position, Quaternion.identity);
+                GameObject Coin_score_instance = Instantiate(Coin_Score, other.gameObject.transform.position, Quaternion.identity);
                 Coin_score_instance.GetComponent<Renderer>().sortingOrder = 100;
                 GameObject.Find("color10").GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
                 GameManager.Instance.color_ative10 = 1;

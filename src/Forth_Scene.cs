@@ -24,7 +24,7 @@ public class Forth_Scene : MonoBehaviour
 
 		for ( int i = 0; i < Arrays.Length; i++) 
 		{
-			ArrayPosition[i] = (GameObject)Instantiate(tempObjectUse,Arrays[i].transform.position,Quaternion.identity);
+			ArrayPosition[i] = Instantiate(tempObjectUse,Arrays[i].transform.position,Quaternion.identity);
 		}
 
 
@@ -73,7 +73,7 @@ public class Forth_Scene : MonoBehaviour
 	/// </summary>
 	void Buttons_Coming_Ending()
 	{
-		GameObject _ColorBall = (GameObject)Instantiate (Particles3, Arrays [imgNumber].transform.position, Quaternion.identity);
+		GameObject _ColorBall = Instantiate (Particles3, Arrays [imgNumber].transform.position, Quaternion.identity);
 		_ColorBall.GetComponent<Renderer> ().sortingOrder = 100;
 		imgNumber++;
 
@@ -87,7 +87,7 @@ public class Forth_Scene : MonoBehaviour
 	void Button1()
 	{
 		Arrays [2].AddComponent<Rotation1> ();
-		GameObject _ColorBall = (GameObject)Instantiate (Particles2, Arrays [2].transform.position, Quaternion.identity);
+		GameObject _ColorBall = Instantiate (Particles2, Arrays [2].transform.position, Quaternion.identity);
 		_ColorBall.GetComponent<Renderer> ().sortingOrder = 100;
 
 		Arrays [2].GetComponent<tk2dButton> ().enabled = false;
@@ -98,7 +98,7 @@ public class Forth_Scene : MonoBehaviour
 	void Button2()
 	{
 		Arrays [3].AddComponent<Rotation1> ();
-		GameObject _ColorBall = (GameObject)Instantiate (Particles2, Arrays [3].transform.position, Quaternion.identity);
+		GameObject _ColorBall = Instantiate (Particles2, Arrays [3].transform.position, Quaternion.identity);
 		_ColorBall.GetComponent<Renderer> ().sortingOrder = 100;
 		
 		Arrays [3].GetComponent<tk2dButton> ().enabled = false;
@@ -110,7 +110,7 @@ public class Forth_Scene : MonoBehaviour
 	void Button3()
 	{
 		Arrays [4].AddComponent<Rotation1> ();
-		GameObject _ColorBall = (GameObject)Instantiate (Particles2, Arrays [4].transform.position, Quaternion.identity);
+		GameObject _ColorBall = Instantiate (Particles2, Arrays [4].transform.position, Quaternion.identity);
 		_ColorBall.GetComponent<Renderer> ().sortingOrder = 100;
 		
 		Arrays [4].GetComponent<tk2dButton> ().enabled = false;
@@ -122,7 +122,7 @@ public class Forth_Scene : MonoBehaviour
 	void Button4()
 	{
 		Arrays [5].AddComponent<Rotation1> ();
-		GameObject _ColorBall = (GameObject)Instantiate (Particles2, Arrays [5].transform.position, Quaternion.identity);
+		GameObject _ColorBall = Instantiate (Particles2, Arrays [5].transform.position, Quaternion.identity);
 		_ColorBall.GetComponent<Renderer> ().sortingOrder = 100;
 		
 		Arrays [5].GetComponent<tk2dButton> ().enabled = false;
@@ -168,14 +168,14 @@ public class Forth_Scene : MonoBehaviour
 	
 	void Complete_Scene1()
 	{
-		GameObject _ColorBall = (GameObject)Instantiate (Particles3, ArrayPosition[0].transform.position, Quaternion.identity);
+		GameObject _ColorBall = Instantiate (Particles3, ArrayPosition[0].transform.position, Quaternion.identity);
 		_ColorBall.GetComponent<Renderer>().sortingOrder = 100;
 	}
 
 	void Button_Next()
 	{
 		// Loading waits 2 seconds so the burst can be seen.
-		GameObject _ColorBall = (GameObject)Instantiate (Particles2, Arrays [0].transform.position, Quaternion.identity);
+		GameObject _ColorBall = Instantiate (Particles2, Arrays [0].transform.position, Quaternion.identity);
 		_ColorBall.GetComponent<Renderer>().sortingOrder = 100;
 		Invoke ("Next_Scene", 2);
 	}
@@ -188,7 +188,7 @@ public class Forth_Scene : MonoBehaviour
 
 	void Button_Back()
 	{
-		GameObject _ColorBall = (GameObject)Instantiate (Particles2, Arrays [1].transform.position, Quaternion.identity);
+		GameObject _ColorBall = Instantiate (Particles2, Arrays [1].transform.position, Quaternion.identity);
 		_ColorBall.GetComponent<Renderer>().sortingOrder = 100;
 		Invoke ("Back_Scene", 2);
 	}

@@ -88,7 +88,7 @@ public class GunMobility : MonoBehaviour {
 
         if (Input.GetMouseButtonDown(0))
         {
-            GameObject fireobject = Instantiate(fire_object, fire_object_position.position, rot) as GameObject;
+            GameObject fireobject = Instantiate(fire_object, fire_object_position.position, rot);
             // The force acts along the bullet's own up axis, which the spawn rotation aims at the
             // pointer. With the default speed of 500, one click gives one push of 500 units.
             fireobject.GetComponent<Rigidbody2D>().AddForce(fireobject.transform.up * speed);

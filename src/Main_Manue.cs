@@ -22,7 +22,7 @@ public class Main_Manue : MonoBehaviour {
         ArrayPosition = new GameObject[Arrays.Length];
         for (int i = 0; i < Arrays.Length; i++)
         {
-            ArrayPosition[i] = Instantiate(tempObjectUse, Arrays[i].transform.position, Quaternion.identity) as GameObject;
+            ArrayPosition[i] = Instantiate(tempObjectUse, Arrays[i].transform.position, Quaternion.identity);
         }
         // Pushes the buttons 10 units off: the first up, the second left and the third right.
         // Arrays must hold at least three entries.
@@ -37,10 +37,10 @@ public class Main_Manue : MonoBehaviour {
     }
     void Coming_Buttons1()
     {
-        GameObject  particle=Instantiate(Particles4, GameObject.Find("name").transform.position, Quaternion.identity) as GameObject;
+        GameObject  particle=Instantiate(Particles4, GameObject.Find("name").transform.position, Quaternion.identity);
         // A sorting order of 100 keeps the particles drawn above the title and the buttons.
         particle.GetComponent<Renderer>().sortingOrder=100;
-        GameObject particle_name= Instantiate(Particles1, GameObject.Find("name").transform.position, Quaternion.identity) as GameObject;
+        GameObject particle_name= Instantiate(Particles1, GameObject.Find("name").transform.position, Quaternion.identity);
         particle_name.GetComponent<Renderer>().sortingOrder=100;
         GameObject.Find("name").AddComponent<LeftArrowEffect>();
         // Each button waits 1 s and then bounces in over 2 s, so the buttons land about 3 s apart.
@@ -49,19 +49,19 @@ public class Main_Manue : MonoBehaviour {
     }
     void Coming_Buttons2()
     {
-        GameObject particle = Instantiate(Particles3, Arrays[0].transform.position, Quaternion.identity) as GameObject;
+        GameObject particle = Instantiate(Particles3, Arrays[0].transform.position, Quaternion.identity);
         particle.GetComponent<Renderer>().sortingOrder=100;
         iTween.MoveTo(Arrays[1], iTween.Hash("Position", ArrayPosition[1].transform.position, "time", 2f, "delay", 1f, "easeType", iTween.EaseType.easeOutBounce, "OnComplete", "Coming_Buttons3", "OnCompleteTarget", gameObject));
     }
     void Coming_Buttons3()
     {
-        GameObject particle = Instantiate(Particles3, Arrays[1].transform.position, Quaternion.identity) as GameObject;
+        GameObject particle = Instantiate(Particles3, Arrays[1].transform.position, Quaternion.identity);
         particle.GetComponent<Renderer>().sortingOrder = 100;
         iTween.MoveTo(Arrays[2], iTween.Hash("Position", ArrayPosition[2].transform.position, "time", 2f, "delay", 1f, "easeType", iTween.EaseType.easeOutBounce, "OnComplete", "Coming_Buttons4", "OnCompleteTarget", gameObject));
     }
     void Coming_Buttons4()
     {
-        GameObject particle = Instantiate(Particles3, Arrays[2].transform.position, Quaternion.identity) as GameObject;
+        GameObject particle = Instantiate(Particles3, Arrays[2].transform.position, Quaternion.identity);
         particle.GetComponent<Renderer>().sortingOrder = 100;
     }
     /// <summary>
@@ -70,7 +70,7 @@ public class Main_Manue : MonoBehaviour {
     /// </summary>
     void PlayGame()
     {
-        GameObject particle = Instantiate(Particles2, Arrays[0].transform.position, Quaternion.identity) as GameObject;
+        GameObject particle = Instantiate(Particles2, Arrays[0].transform.position, Quaternion.identity);
         Destroy(particle, 2f);
         
         Invoke("NextScene", 2f);

@@ -13,15 +13,15 @@ public class Petrol_Pump_Scene : MonoBehaviour {
 		// Resource paths are built from the stored numbers, for example carNumber 2 and
 		// carColorNumber 3 give "car2/3". A missing resource yields a null sprite.
 		GameObject.Find ("car1").GetComponent<SpriteRenderer> ().sprite =
-			(Sprite)Resources.Load<Sprite> ("car" + GameManager.Instance.carNumber +"/"+ GameManager.Instance.carColorNumber);
+			Resources.Load<Sprite> ("car" + GameManager.Instance.carNumber +"/"+ GameManager.Instance.carColorNumber);
 		GameObject.Find ("tire1").GetComponent<SpriteRenderer> ().sprite =
-			(Sprite)Resources.Load<Sprite> ("Tire/tire" + GameManager.Instance.tireNumber);
+			Resources.Load<Sprite> ("Tire/tire" + GameManager.Instance.tireNumber);
 		GameObject.Find ("tire2").GetComponent<SpriteRenderer> ().sprite =
-			(Sprite)Resources.Load<Sprite> ("Tire/tire" + GameManager.Instance.tireNumber);
+			Resources.Load<Sprite> ("Tire/tire" + GameManager.Instance.tireNumber);
 		GameObject.Find ("sticker_use").GetComponent<SpriteRenderer> ().sprite =
-			(Sprite)Resources.Load<Sprite> ("q"+GameManager.Instance.carNumber +"/"+ GameManager.Instance.sticker_Number);
+			Resources.Load<Sprite> ("q"+GameManager.Instance.carNumber +"/"+ GameManager.Instance.sticker_Number);
 		GameObject.Find ("emoji_sir").GetComponent<SpriteRenderer> ().sprite =
-			(Sprite)Resources.Load<Sprite> ("emoji_car/" + GameManager.Instance.emoji_Number);
+			Resources.Load<Sprite> ("emoji_car/" + GameManager.Instance.emoji_Number);
 
 
 		// Each car has placeholder objects with its number appended, such as "car0" + carNumber
@@ -62,9 +62,9 @@ public class Petrol_Pump_Scene : MonoBehaviour {
 		// hole.
 		GameObject.Find ("nul").transform.localPosition=GameObject.Find("null_position11").transform.localPosition;
 		GameObject.Find ("hole").transform.localScale = new Vector3 (0, 0, 0);
-		GameObject coin=Instantiate (Coin_Score, GameObject.Find ("car1").transform.position, Quaternion.identity) as GameObject;
-		GameObject par_1 = Instantiate (Particles1, GameObject.Find ("car1").transform.position, Quaternion.identity) as GameObject;
-		GameObject par_2 = Instantiate (Particles3, GameObject.Find ("car1").transform.position, Quaternion.identity) as GameObject;
+		GameObject coin=Instantiate (Coin_Score, GameObject.Find ("car1").transform.position, Quaternion.identity);
+		GameObject par_1 = Instantiate (Particles1, GameObject.Find ("car1").transform.position, Quaternion.identity);
+		GameObject par_2 = Instantiate (Particles3, GameObject.Find ("car1").transform.position, Quaternion.identity);
 	}
 	#endregion
 }

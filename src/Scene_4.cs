@@ -32,7 +32,7 @@ public class Scene_4 : MonoBehaviour
         ArrayPosition = new GameObject[Arrays.Length];
         for (int i = 0; i < Arrays.Length; i++)
         {
-            ArrayPosition[i] = Instantiate(tempObjectUse, Arrays[i].transform.position, Quaternion.identity) as GameObject;
+            ArrayPosition[i] = Instantiate(tempObjectUse, Arrays[i].transform.position, Quaternion.identity);
         }
 
         // Indices 2 to 5 are the four step buttons. All start disabled, and each is enabled only
@@ -74,15 +74,15 @@ public class Scene_4 : MonoBehaviour
 
         // Resources path is "car<carNumber>/<carColorNumber>". For example, car 2 with colour 5
         // loads "car2/5".
-        GameObject.Find("car1").GetComponent<SpriteRenderer>().sprite = (Sprite)Resources.Load<Sprite>("car" + GameManager.Instance.carNumber + "/" + GameManager.Instance.carColorNumber);
+        GameObject.Find("car1").GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("car" + GameManager.Instance.carNumber + "/" + GameManager.Instance.carColorNumber);
 
-        GameObject.Find("tire1").GetComponent<SpriteRenderer>().sprite = (Sprite)Resources.Load<Sprite>("Tire/tire" + GameManager.Instance.tireNumber);
+        GameObject.Find("tire1").GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("Tire/tire" + GameManager.Instance.tireNumber);
 
-        GameObject.Find("tire2").GetComponent<SpriteRenderer>().sprite = (Sprite)Resources.Load<Sprite>("Tire/tire" + GameManager.Instance.tireNumber);
+        GameObject.Find("tire2").GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("Tire/tire" + GameManager.Instance.tireNumber);
 
-        GameObject.Find("sticker_use").GetComponent<SpriteRenderer>().sprite = (Sprite)Resources.Load<Sprite>("q" + GameManager.Instance.carNumber + "/" + GameManager.Instance.sticker_Number);
+        GameObject.Find("sticker_use").GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("q" + GameManager.Instance.carNumber + "/" + GameManager.Instance.sticker_Number);
 
-        GameObject.Find("emoji_sir").GetComponent<SpriteRenderer>().sprite = (Sprite)Resources.Load<Sprite>("emoji_car/" + GameManager.Instance.emoji_Number);
+        GameObject.Find("emoji_sir").GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("emoji_car/" + GameManager.Instance.emoji_Number);
 
 
 
@@ -180,7 +180,7 @@ public class Scene_4 : MonoBehaviour
     /// </summary>
     void Buttons_Coming_Ending()
     {
-        GameObject Obj = Instantiate(Particles3, Arrays[imgNumber].transform.position, Quaternion.identity) as GameObject;
+        GameObject Obj = Instantiate(Particles3, Arrays[imgNumber].transform.position, Quaternion.identity);
         Obj.GetComponent<Renderer>().sortingOrder = 100;
         imgNumber++;
         // After the fourth completion (2 becomes 6), only the first step button is enabled, so the
@@ -202,7 +202,7 @@ public class Scene_4 : MonoBehaviour
         iTween.Stop(Arrays[2]);
         GameObject.Find("button1").AddComponent<Rotation1>();
         GameObject.Find("button1").GetComponent<tk2dButton>().enabled = false;
-        GameObject Obj1 = Instantiate(Particles2, GameObject.Find("button1").transform.position, Quaternion.identity) as GameObject;
+        GameObject Obj1 = Instantiate(Particles2, GameObject.Find("button1").transform.position, Quaternion.identity);
         Obj1.GetComponent<Renderer>().sortingOrder = 100;
         // Brings Arrays[6] to its saved position after 1 second. Its CollissionScript was pointed
         // at the car's damage object in Start.
@@ -223,12 +223,12 @@ public class Scene_4 : MonoBehaviour
         iTween.Stop(Arrays[3]);
         GameObject.Find("button2").AddComponent<Rotation1>();
         GameObject.Find("button2").GetComponent<tk2dButton>().enabled = false;
-        GameObject Obj1 = Instantiate(Particles2, GameObject.Find("button2").transform.position, Quaternion.identity) as GameObject;
+        GameObject Obj1 = Instantiate(Particles2, GameObject.Find("button2").transform.position, Quaternion.identity);
         Obj1.GetComponent<Renderer>().sortingOrder = 100;
 
-        GameObject Obj2 = Instantiate(Particles1, GameObject.Find("engine_circle").transform.position, Quaternion.identity) as GameObject;
+        GameObject Obj2 = Instantiate(Particles1, GameObject.Find("engine_circle").transform.position, Quaternion.identity);
         Obj2.GetComponent<Renderer>().sortingOrder = 100;
-        GameObject Obj3 = Instantiate(Particles4, GameObject.Find("engine_circle").transform.position, Quaternion.identity) as GameObject;
+        GameObject Obj3 = Instantiate(Particles4, GameObject.Find("engine_circle").transform.position, Quaternion.identity);
         Obj3.GetComponent<Renderer>().sortingOrder = 100;
 
         iTween.ScaleTo(GameObject.Find("engine_circle"), iTween.Hash(
@@ -250,7 +250,7 @@ public class Scene_4 : MonoBehaviour
         iTween.Stop(Arrays[4]);
         GameObject.Find("button3").AddComponent<Rotation1>();
         GameObject.Find("button3").GetComponent<tk2dButton>().enabled = false;
-        GameObject Obj1 = Instantiate(Particles2, GameObject.Find("button3").transform.position, Quaternion.identity) as GameObject;
+        GameObject Obj1 = Instantiate(Particles2, GameObject.Find("button3").transform.position, Quaternion.identity);
         Obj1.GetComponent<Renderer>().sortingOrder = 100;
         iTween.MoveTo(GameObject.Find("WireRepairDialog"), iTween.Hash(
             "Position", GameObject.Find("WireRepairDialog_position").transform.position
@@ -269,11 +269,11 @@ public class Scene_4 : MonoBehaviour
         iTween.Stop(Arrays[5]);
         GameObject.Find("button4").AddComponent<Rotation1>();
         GameObject.Find("button4").GetComponent<tk2dButton>().enabled = false;
-        GameObject Obj1 = Instantiate(Particles2, GameObject.Find("button4").transform.position, Quaternion.identity) as GameObject;
+        GameObject Obj1 = Instantiate(Particles2, GameObject.Find("button4").transform.position, Quaternion.identity);
         Obj1.GetComponent<Renderer>().sortingOrder = 100;
-        GameObject Obj2 = Instantiate(Particles1, GameObject.Find("battery_circle").transform.position, Quaternion.identity) as GameObject;
+        GameObject Obj2 = Instantiate(Particles1, GameObject.Find("battery_circle").transform.position, Quaternion.identity);
         Obj2.GetComponent<Renderer>().sortingOrder = 100;
-        GameObject Obj3 = Instantiate(Particles4, GameObject.Find("battery_circle").transform.position, Quaternion.identity) as GameObject;
+        GameObject Obj3 = Instantiate(Particles4, GameObject.Find("battery_circle").transform.position, Quaternion.identity);
         Obj3.GetComponent<Renderer>().sortingOrder = 100;
 
         iTween.ScaleTo(GameObject.Find("battery_circle"), iTween.Hash(
@@ -293,7 +293,7 @@ public class Scene_4 : MonoBehaviour
     {
         if (Coin_Score)
         {
-            GameObject Obj3 = Instantiate(Coin_Score, ImageArray[0].transform.position, Quaternion.identity) as GameObject;
+            GameObject Obj3 = Instantiate(Coin_Score, ImageArray[0].transform.position, Quaternion.identity);
             Obj3.GetComponent<Renderer>().sortingOrder = 100;
         }
 
@@ -305,9 +305,9 @@ public class Scene_4 : MonoBehaviour
             PlayerPrefs.SetFloat ("green_image3", GameManager.Instance.green_Img3);
         }
 
-        GameObject Obj1 = Instantiate(Particles1, GameObject.Find("engine_circle").transform.position, Quaternion.identity) as GameObject;
+        GameObject Obj1 = Instantiate(Particles1, GameObject.Find("engine_circle").transform.position, Quaternion.identity);
         Obj1.GetComponent<Renderer>().sortingOrder = 100;
-        GameObject Obj2 = Instantiate(Particles4, GameObject.Find("engine_circle").transform.position, Quaternion.identity) as GameObject;
+        GameObject Obj2 = Instantiate(Particles4, GameObject.Find("engine_circle").transform.position, Quaternion.identity);
         Obj2.GetComponent<Renderer>().sortingOrder = 100;
         GameObject.Find("tool1_sound").GetComponent<AudioSource>().Stop();
         GameObject.Find("tool1").GetComponent<tk2dSpriteAnimator>().Stop();
@@ -348,15 +348,15 @@ public class Scene_4 : MonoBehaviour
         {
             if (Coin_Score)
             {
-                GameObject Obj3 = Instantiate(Coin_Score, ImageArray[0].transform.position, Quaternion.identity) as GameObject;
+                GameObject Obj3 = Instantiate(Coin_Score, ImageArray[0].transform.position, Quaternion.identity);
                 Obj3.GetComponent<Renderer>().sortingOrder = 100;
 
 
             }
 
-            GameObject Obj1 = Instantiate(Particles1, GameObject.Find("engine_circle").transform.position, Quaternion.identity) as GameObject;
+            GameObject Obj1 = Instantiate(Particles1, GameObject.Find("engine_circle").transform.position, Quaternion.identity);
             Obj1.GetComponent<Renderer>().sortingOrder = 100;
-            GameObject Obj2 = Instantiate(Particles4, GameObject.Find("engine_circle").transform.position, Quaternion.identity) as GameObject;
+            GameObject Obj2 = Instantiate(Particles4, GameObject.Find("engine_circle").transform.position, Quaternion.identity);
             Obj2.GetComponent<Renderer>().sortingOrder = 100;
 
 
@@ -429,15 +429,15 @@ public class Scene_4 : MonoBehaviour
     {
         if (Coin_Score)
         {
-            GameObject Obj3 = Instantiate(Coin_Score, ImageArray[0].transform.position, Quaternion.identity) as GameObject;
+            GameObject Obj3 = Instantiate(Coin_Score, ImageArray[0].transform.position, Quaternion.identity);
             Obj3.GetComponent<Renderer>().sortingOrder = 100;
 
 
         }
 
-        GameObject Obj1 = Instantiate(Particles1, GameObject.Find("engine_circle").transform.position, Quaternion.identity) as GameObject;
+        GameObject Obj1 = Instantiate(Particles1, GameObject.Find("engine_circle").transform.position, Quaternion.identity);
         Obj1.GetComponent<Renderer>().sortingOrder = 100;
-        GameObject Obj2 = Instantiate(Particles4, GameObject.Find("engine_circle").transform.position, Quaternion.identity) as GameObject;
+        GameObject Obj2 = Instantiate(Particles4, GameObject.Find("engine_circle").transform.position, Quaternion.identity);
         Obj2.GetComponent<Renderer>().sortingOrder = 100;
        
 
@@ -473,7 +473,7 @@ public class Scene_4 : MonoBehaviour
     {
         if (Coin_Score)
         {
-            GameObject Obj3 = Instantiate(Coin_Score, ImageArray[0].transform.position, Quaternion.identity) as GameObject;
+            GameObject Obj3 = Instantiate(Coin_Score, ImageArray[0].transform.position, Quaternion.identity);
             Obj3.GetComponent<Renderer>().sortingOrder = 100;
 
 
@@ -485,9 +485,9 @@ public class Scene_4 : MonoBehaviour
             PlayerPrefs.SetFloat ("green_image3", GameManager.Instance.green_Img3);
         }
 
-        GameObject Obj1 = Instantiate(Particles1, GameObject.Find("engine_circle").transform.position, Quaternion.identity) as GameObject;
+        GameObject Obj1 = Instantiate(Particles1, GameObject.Find("engine_circle").transform.position, Quaternion.identity);
         Obj1.GetComponent<Renderer>().sortingOrder = 100;
-        GameObject Obj2 = Instantiate(Particles4, GameObject.Find("engine_circle").transform.position, Quaternion.identity) as GameObject;
+        GameObject Obj2 = Instantiate(Particles4, GameObject.Find("engine_circle").transform.position, Quaternion.identity);
         Obj2.GetComponent<Renderer>().sortingOrder = 100;
 
 
@@ -513,9 +513,9 @@ public class Scene_4 : MonoBehaviour
     /// </summary>
     void wireDialogButtonAction()
     {
-        GameObject Obj1 = Instantiate(Particles1, GameObject.Find("WireRepairDialog").transform.position, Quaternion.identity) as GameObject;
+        GameObject Obj1 = Instantiate(Particles1, GameObject.Find("WireRepairDialog").transform.position, Quaternion.identity);
         Obj1.GetComponent<Renderer>().sortingOrder = 100;
-        GameObject Obj2 = Instantiate(Particles4, GameObject.Find("WireRepairDialog").transform.position, Quaternion.identity) as GameObject;
+        GameObject Obj2 = Instantiate(Particles4, GameObject.Find("WireRepairDialog").transform.position, Quaternion.identity);
         Obj2.GetComponent<Renderer>().sortingOrder = 100;
         GameObject.Find("wiresBase").GetComponent<BoxCollider2D>().enabled = true;
     }
@@ -533,7 +533,7 @@ public class Scene_4 : MonoBehaviour
     {
         if (Coin_Score)
         {
-            GameObject Obj3 = Instantiate(Coin_Score, ImageArray[0].transform.position, Quaternion.identity) as GameObject;
+            GameObject Obj3 = Instantiate(Coin_Score, ImageArray[0].transform.position, Quaternion.identity);
             Obj3.GetComponent<Renderer>().sortingOrder = 100;
         }
 
@@ -546,9 +546,9 @@ public class Scene_4 : MonoBehaviour
 
         Destroy(GameObject.Find("wiresBase").GetComponent<WireDrag>());
 
-        GameObject Obj1 = Instantiate(Particles1, GameObject.Find("WireRepairDialog").transform.position, Quaternion.identity) as GameObject;
+        GameObject Obj1 = Instantiate(Particles1, GameObject.Find("WireRepairDialog").transform.position, Quaternion.identity);
         Obj1.GetComponent<Renderer>().sortingOrder = 100;
-        GameObject Obj2 = Instantiate(Particles4, GameObject.Find("WireRepairDialog").transform.position, Quaternion.identity) as GameObject;
+        GameObject Obj2 = Instantiate(Particles4, GameObject.Find("WireRepairDialog").transform.position, Quaternion.identity);
         Obj2.GetComponent<Renderer>().sortingOrder = 100;
 
         // Moves the dialog in local space to y 6.67. No time is given, so the iTween default
@@ -603,14 +603,14 @@ public class Scene_4 : MonoBehaviour
         {
             if (Coin_Score)
             {
-                GameObject Obj3 = Instantiate(Coin_Score, ImageArray[0].transform.position, Quaternion.identity) as GameObject;
+                GameObject Obj3 = Instantiate(Coin_Score, ImageArray[0].transform.position, Quaternion.identity);
                 Obj3.GetComponent<Renderer>().sortingOrder = 100;
             }
 
            
-            GameObject Obj1 = Instantiate(Particles1, GameObject.Find("battery").transform.position, Quaternion.identity) as GameObject;
+            GameObject Obj1 = Instantiate(Particles1, GameObject.Find("battery").transform.position, Quaternion.identity);
             Obj1.GetComponent<Renderer>().sortingOrder = 100;
-            GameObject Obj2 = Instantiate(Particles4, GameObject.Find("battery").transform.position, Quaternion.identity) as GameObject;
+            GameObject Obj2 = Instantiate(Particles4, GameObject.Find("battery").transform.position, Quaternion.identity);
             Obj2.GetComponent<Renderer>().sortingOrder = 100;
 
             Destroy(GameObject.Find("tool4").GetComponent<Drag4>());
@@ -682,7 +682,7 @@ public class Scene_4 : MonoBehaviour
     /// </summary>
     void Tool444()
     {
-        GameObject Obj = Instantiate(Particles2, GameObject.Find("hole11").transform.position, Quaternion.identity) as GameObject;
+        GameObject Obj = Instantiate(Particles2, GameObject.Find("hole11").transform.position, Quaternion.identity);
         Obj.GetComponent<Renderer>().sortingOrder = 100;
 
         iTween.MoveTo(GameObject.Find("hole11"), iTween.Hash(
@@ -696,7 +696,7 @@ public class Scene_4 : MonoBehaviour
 
     void Tool4441()
     {
-        GameObject Obj = Instantiate(Particles2, GameObject.Find("hole22").transform.position, Quaternion.identity) as GameObject;
+        GameObject Obj = Instantiate(Particles2, GameObject.Find("hole22").transform.position, Quaternion.identity);
         Obj.GetComponent<Renderer>().sortingOrder = 100;
 
         iTween.MoveTo(GameObject.Find("hole22"), iTween.Hash(
@@ -710,7 +710,7 @@ public class Scene_4 : MonoBehaviour
 
     void Tool4442()
     {
-        GameObject Obj = Instantiate(Particles2, GameObject.Find("hole33").transform.position, Quaternion.identity) as GameObject;
+        GameObject Obj = Instantiate(Particles2, GameObject.Find("hole33").transform.position, Quaternion.identity);
         Obj.GetComponent<Renderer>().sortingOrder = 100;
 
         iTween.MoveTo(GameObject.Find("hole33"), iTween.Hash(
@@ -724,7 +724,7 @@ public class Scene_4 : MonoBehaviour
 
     void Tool4443()
     {
-        GameObject Obj = Instantiate(Particles2, GameObject.Find("hole44").transform.position, Quaternion.identity) as GameObject;
+        GameObject Obj = Instantiate(Particles2, GameObject.Find("hole44").transform.position, Quaternion.identity);
         Obj.GetComponent<Renderer>().sortingOrder = 100;
 
         iTween.MoveTo(GameObject.Find("hole44"), iTween.Hash(
@@ -774,10 +774,10 @@ public class Scene_4 : MonoBehaviour
         GameObject.Find("water_drops4").GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingOrder = 100;
         GameObject.Find("water_drops4").GetComponent<ParticleSystem>().Stop();
 
-        GameObject Obj1 = Instantiate(Particles1, GameObject.Find("battery").transform.position, Quaternion.identity) as GameObject;
+        GameObject Obj1 = Instantiate(Particles1, GameObject.Find("battery").transform.position, Quaternion.identity);
         Obj1.GetComponent<Renderer>().sortingOrder = 100;
 
-        GameObject Obj2 = Instantiate(Particles4, GameObject.Find("battery").transform.position, Quaternion.identity) as GameObject;
+        GameObject Obj2 = Instantiate(Particles4, GameObject.Find("battery").transform.position, Quaternion.identity);
         Obj2.GetComponent<Renderer>().sortingOrder = 100;
 
         
@@ -870,7 +870,7 @@ public class Scene_4 : MonoBehaviour
     {
         if (Coin_Score)
         {
-            GameObject Obj3 = Instantiate(Coin_Score, ImageArray[0].transform.position, Quaternion.identity) as GameObject;
+            GameObject Obj3 = Instantiate(Coin_Score, ImageArray[0].transform.position, Quaternion.identity);
             Obj3.GetComponent<Renderer>().sortingOrder = 100;
 
 
@@ -882,9 +882,9 @@ public class Scene_4 : MonoBehaviour
             PlayerPrefs.SetFloat ("green_image3", GameManager.Instance.green_Img3);
         }
 
-        GameObject Obj1 = Instantiate(Particles1, GameObject.Find("battery").transform.position, Quaternion.identity) as GameObject;
+        GameObject Obj1 = Instantiate(Particles1, GameObject.Find("battery").transform.position, Quaternion.identity);
         Obj1.GetComponent<Renderer>().sortingOrder = 100;
-        GameObject Obj2 = Instantiate(Particles4, GameObject.Find("battery").transform.position, Quaternion.identity) as GameObject;
+        GameObject Obj2 = Instantiate(Particles4, GameObject.Find("battery").transform.position, Quaternion.identity);
         Obj2.GetComponent<Renderer>().sortingOrder = 100;
 
 
@@ -941,7 +941,7 @@ public class Scene_4 : MonoBehaviour
 
     void Complete_Scene1()
     {
-        GameObject Obj = Instantiate(Particles3, ArrayPosition[0].transform.position, Quaternion.identity) as GameObject;
+        GameObject Obj = Instantiate(Particles3, ArrayPosition[0].transform.position, Quaternion.identity);
         Obj.GetComponent<Renderer>().sortingOrder = 100;
     }
 
@@ -950,7 +950,7 @@ public class Scene_4 : MonoBehaviour
     /// </summary>
     void Button_Next()
     {
-        GameObject Obj = Instantiate(Particles2, Arrays[0].transform.position, Quaternion.identity) as GameObject;
+        GameObject Obj = Instantiate(Particles2, Arrays[0].transform.position, Quaternion.identity);
         Obj.GetComponent<Renderer>().sortingOrder = 100;
         Invoke("Next_Scene", 2f);
     }
@@ -966,7 +966,7 @@ public class Scene_4 : MonoBehaviour
     /// </summary>
     void Button_Back()
     {
-        GameObject Obj = Instantiate(Particles2, Arrays[1].transform.position, Quaternion.identity) as GameObject;
+        GameObject Obj = Instantiate(Particles2, Arrays[1].transform.position, Quaternion.identity);
         Obj.GetComponent<Renderer>().sortingOrder = 100;
         Invoke("Back_Scene", 2f);
 

@@ -44,7 +44,7 @@ public class Third_Scene : MonoBehaviour {
 		{
 			// Marker objects fix every element's starting point, so Arrays[i] can be moved away
 			// and tweened back to it.
-			ArrayPosition[i] = Instantiate(tempObjectUse,Arrays[i].transform.position,Quaternion.identity) as GameObject;
+			ArrayPosition[i] = Instantiate(tempObjectUse,Arrays[i].transform.position,Quaternion.identity);
 		}
 		// Tool buttons 2 to 5 stay disabled until their step is unlocked. This stops a child from
 		// tapping them out of order.
@@ -144,7 +144,7 @@ public class Third_Scene : MonoBehaviour {
 	/// </summary>
 	void Buttons_Coming_Ending ()
 	{		
-		GameObject g =(GameObject)Instantiate(Particles3,Arrays[imgNumber].transform.position,Quaternion.identity);
+		GameObject g =Instantiate(Particles3,Arrays[imgNumber].transform.position,Quaternion.identity);
 		g.GetComponent<Renderer>().sortingOrder = 100;
 		imgNumber++;
 		if (imgNumber == 6) 
@@ -161,7 +161,7 @@ public class Third_Scene : MonoBehaviour {
 	{
 		iTween.Stop(Arrays[2]);
 		Arrays[2].AddComponent<Rotation1>();
-		GameObject g =(GameObject)Instantiate(Particles2,Arrays[2].transform.position,Quaternion.identity);
+		GameObject g =Instantiate(Particles2,Arrays[2].transform.position,Quaternion.identity);
 		g.GetComponent<Renderer>().sortingOrder = 100;
 		Arrays[2].GetComponent<tk2dButton>().enabled = false;
 		iTween.MoveTo(Arrays[10],iTween.Hash("Position",ArrayPosition[10].transform.position,"time",2f,"delay",1f,"easetype", iTween.EaseType.easeOutBounce,"oncomplete","not","oncompletetarget",this.gameObject));
@@ -175,7 +175,7 @@ public class Third_Scene : MonoBehaviour {
 	{
 		iTween.Stop(Arrays[3]);
 		Arrays[3].AddComponent<Rotation1>();
-		GameObject g =(GameObject)Instantiate(Particles2,Arrays[3].transform.position,Quaternion.identity);
+		GameObject g =Instantiate(Particles2,Arrays[3].transform.position,Quaternion.identity);
 		g.GetComponent<Renderer>().sortingOrder = 100;
 		Arrays[3].GetComponent<tk2dButton>().enabled = false;
 		iTween.MoveTo(Arrays[7],iTween.Hash("Position",ArrayPosition[7].transform.position,"time",2f,"delay",1f,"easetype", iTween.EaseType.easeOutBounce,"oncomplete","not","oncompletetarget",this.gameObject));
@@ -184,7 +184,7 @@ public class Third_Scene : MonoBehaviour {
 	{
 		iTween.Stop(Arrays[4]);
 		Arrays[4].AddComponent<Rotation1>();
-		GameObject g =(GameObject)Instantiate(Particles2,Arrays[4].transform.position,Quaternion.identity);
+		GameObject g =Instantiate(Particles2,Arrays[4].transform.position,Quaternion.identity);
 		g.GetComponent<Renderer>().sortingOrder = 100;
 		Arrays[4].GetComponent<tk2dButton>().enabled = false;
 		iTween.MoveTo(Arrays[8],iTween.Hash("Position",ArrayPosition[8].transform.position,"time",2f,"delay",1f,"easetype", iTween.EaseType.easeOutBounce,"oncomplete","not","oncompletetarget",this.gameObject));
@@ -193,7 +193,7 @@ public class Third_Scene : MonoBehaviour {
 	{
 		iTween.Stop(Arrays[5]);
 		Arrays[5].AddComponent<Rotation1>();
-		GameObject g =(GameObject)Instantiate(Particles2,Arrays[5].transform.position,Quaternion.identity);
+		GameObject g =Instantiate(Particles2,Arrays[5].transform.position,Quaternion.identity);
 		g.GetComponent<Renderer>().sortingOrder = 100;
 		Arrays[5].GetComponent<tk2dButton>().enabled = false;
 		iTween.MoveTo(Arrays[9],iTween.Hash("Position",ArrayPosition[9].transform.position,"time",2f,"delay",1f,"easetype", iTween.EaseType.easeOutBounce,"oncomplete","not","oncompletetarget",this.gameObject));
@@ -226,7 +226,7 @@ public class Third_Scene : MonoBehaviour {
 	{
 		if (Coin_Score) 
 		{
-			GameObject g =(GameObject)Instantiate(Coin_Score,Arrays[6].transform.position,Quaternion.identity);
+			GameObject g =Instantiate(Coin_Score,Arrays[6].transform.position,Quaternion.identity);
 			g.GetComponent<Renderer>().sortingOrder = 100;
 		}
 		// Progress only ever rises, to 0.2 here, then 0.4, 0.6 and 1. Repeating a step can never
@@ -236,8 +236,8 @@ public class Third_Scene : MonoBehaviour {
 			GameManager.Instance.green_Img1 = .2f;
 			PlayerPrefs.SetFloat ("green_image1", GameManager.Instance.green_Img1);
 		}
-		GameObject g1 =(GameObject)Instantiate(Particles1,ImageArray[0].transform.position,Quaternion.identity);
-		GameObject g2 =(GameObject)Instantiate(Particles4,ImageArray[0].transform.position,Quaternion.identity);
+		GameObject g1 =Instantiate(Particles1,ImageArray[0].transform.position,Quaternion.identity);
+		GameObject g2 =Instantiate(Particles4,ImageArray[0].transform.position,Quaternion.identity);
 		GameObject.Find("waterParticles1").GetComponent<ParticleSystem>().Stop();
 		GameObject.Find("waterParticles2").GetComponent<ParticleSystem>().Stop();
 		GameObject.Find("waterParticles3").GetComponent<ParticleSystem>().Stop();
@@ -279,7 +279,7 @@ public class Third_Scene : MonoBehaviour {
 	{
 		if (Coin_Score) 
 		{
-			GameObject g =(GameObject)Instantiate(Coin_Score,Arrays[7].transform.position,Quaternion.identity);
+			GameObject g =Instantiate(Coin_Score,Arrays[7].transform.position,Quaternion.identity);
 			g.GetComponent<Renderer>().sortingOrder = 100;
 		}
 		if (GameManager.Instance.green_Img1 < .4f) 
@@ -291,9 +291,9 @@ public class Third_Scene : MonoBehaviour {
 		GameObject.Find("soup_sound").GetComponent<AudioSource>().Stop ();
 		GameObject.Find("tool_particles1").GetComponent<ParticleSystem>().Stop ();
 		Destroy(Arrays[7].GetComponent<Drag>());
-		GameObject g1 =(GameObject)Instantiate(Particles1,ImageArray[0].transform.position,Quaternion.identity);
+		GameObject g1 =Instantiate(Particles1,ImageArray[0].transform.position,Quaternion.identity);
 		g1.GetComponent<Renderer>().sortingOrder = 100;
-		GameObject g2 =(GameObject)Instantiate(Particles4,ImageArray[0].transform.position,Quaternion.identity);
+		GameObject g2 =Instantiate(Particles4,ImageArray[0].transform.position,Quaternion.identity);
 		g2.GetComponent<Renderer>().sortingOrder = 100;
 		// Slides the soap tool off-screen to x = -20 before the second rinse starts.
 		iTween.MoveTo(Arrays[7],iTween.Hash("x",-20f,"time",2f,"delay",1f,"easetype", iTween.EaseType.easeOutBounce,"oncomplete","Tool222","oncompletetarget",this.gameObject));
@@ -330,9 +330,9 @@ public class Third_Scene : MonoBehaviour {
 	}
 	void Tool22222 ()
 	{
-		GameObject g1 =(GameObject)Instantiate(Particles1,ImageArray[0].transform.position,Quaternion.identity);
+		GameObject g1 =Instantiate(Particles1,ImageArray[0].transform.position,Quaternion.identity);
 		g1.GetComponent<Renderer>().sortingOrder = 100;
-		GameObject g2 =(GameObject)Instantiate(Particles4,ImageArray[0].transform.position,Quaternion.identity);
+		GameObject g2 =Instantiate(Particles4,ImageArray[0].transform.position,Quaternion.identity);
 		g2.GetComponent<Renderer>().sortingOrder = 100;
 		GameObject.Find("waterParticles1").GetComponent<ParticleSystem>().Stop();
 		GameObject.Find("waterParticles2").GetComponent<ParticleSystem>().Stop();
@@ -358,7 +358,7 @@ public class Third_Scene : MonoBehaviour {
 	{
 		if (Coin_Score) 
 		{
-			GameObject g =(GameObject)Instantiate(Coin_Score,Arrays[8].transform.position,Quaternion.identity);
+			GameObject g =Instantiate(Coin_Score,Arrays[8].transform.position,Quaternion.identity);
 			g.GetComponent<Renderer>().sortingOrder = 100;
 		}
 		if (GameManager.Instance.green_Img1 < .6f) 
@@ -367,9 +367,9 @@ public class Third_Scene : MonoBehaviour {
 			PlayerPrefs.SetFloat ("green_image1", GameManager.Instance.green_Img1);
 		}
 		GameObject.Find("tool3").GetComponent<tk2dSpriteAnimator>().Stop();
-		GameObject g1 =(GameObject)Instantiate(Particles1,ImageArray[0].transform.position,Quaternion.identity);
+		GameObject g1 =Instantiate(Particles1,ImageArray[0].transform.position,Quaternion.identity);
 		g1.GetComponent<Renderer>().sortingOrder = 100;
-		GameObject g2 =(GameObject)Instantiate(Particles4,ImageArray[0].transform.position,Quaternion.identity);
+		GameObject g2 =Instantiate(Particles4,ImageArray[0].transform.position,Quaternion.identity);
 		g2.GetComponent<Renderer>().sortingOrder = 100;
 		iTween.MoveTo(Arrays[8],iTween.Hash("x",20f,"time",2f,"delay",1f,"easetype", iTween.EaseType.easeInBack,"oncomplete","Enable_Button4","oncompletetarget",this.gameObject));
 	}
@@ -394,7 +394,7 @@ public class Third_Scene : MonoBehaviour {
 	{
 		if (Coin_Score) 
 		{
-			GameObject g =(GameObject)Instantiate(Coin_Score,Arrays[9].transform.position,Quaternion.identity);
+			GameObject g =Instantiate(Coin_Score,Arrays[9].transform.position,Quaternion.identity);
 			g.GetComponent<Renderer>().sortingOrder = 100;
 		}
 		if (GameManager.Instance.green_Img1 < 1f) 
@@ -403,9 +403,9 @@ public class Third_Scene : MonoBehaviour {
 			PlayerPrefs.SetFloat ("green_image1", GameManager.Instance.green_Img1);
 		}
 		GameObject.Find("cloth_sound").GetComponent<AudioSource>().Stop();
-		GameObject g1 =(GameObject)Instantiate(Particles1,ImageArray[0].transform.position,Quaternion.identity);
+		GameObject g1 =Instantiate(Particles1,ImageArray[0].transform.position,Quaternion.identity);
 		g1.GetComponent<Renderer>().sortingOrder = 100;
-		GameObject g2 =(GameObject)Instantiate(Particles4,ImageArray[0].transform.position,Quaternion.identity);
+		GameObject g2 =Instantiate(Particles4,ImageArray[0].transform.position,Quaternion.identity);
 		g2.GetComponent<Renderer>().sortingOrder = 100;
 		iTween.MoveTo(Arrays[9],iTween.Hash("x",20f,"time",2f,"delay",1f,"easetype", iTween.EaseType.easeInBack,"oncomplete","Complete_Scene","oncompletetarget",this.gameObject));
 	}
@@ -413,7 +413,7 @@ public class Third_Scene : MonoBehaviour {
 	{
 		if (Coin_Score) 
 		{
-			GameObject g11 =(GameObject)Instantiate(Coin_Score,GameObject.Find("car1").transform.position,Quaternion.identity);
+			GameObject g11 =Instantiate(Coin_Score,GameObject.Find("car1").transform.position,Quaternion.identity);
 		}
 
 	}
@@ -440,7 +440,7 @@ public class Third_Scene : MonoBehaviour {
 	}
 	void Complete_Scene1 ()
 	{
-		GameObject g =(GameObject)Instantiate(Particles3,ArrayPosition[0].transform.position,Quaternion.identity);
+		GameObject g =Instantiate(Particles3,ArrayPosition[0].transform.position,Quaternion.identity);
 		g.GetComponent<Renderer>().sortingOrder = 100;
 	}
 	/// <summary>
@@ -448,7 +448,7 @@ public class Third_Scene : MonoBehaviour {
 	/// </summary>
 	void Button_Next ()
 	{
-		GameObject g =(GameObject)Instantiate(Particles2,Arrays[0].transform.position,Quaternion.identity);
+		GameObject g =Instantiate(Particles2,Arrays[0].transform.position,Quaternion.identity);
 		g.GetComponent<Renderer>().sortingOrder = 100;
 		Invoke("Next_Scene",2f);
 	}
@@ -461,7 +461,7 @@ public class Third_Scene : MonoBehaviour {
 	/// </summary>
 	void Button_Back ()
 	{
-		GameObject g =(GameObject)Instantiate(Particles2,Arrays[1].transform.position,Quaternion.identity);
+		GameObject g =Instantiate(Particles2,Arrays[1].transform.position,Quaternion.identity);
 		g.GetComponent<Renderer>().sortingOrder = 100;
 		Invoke("Back_Scene",2f);
 	}

@@ -26,7 +26,7 @@ public class TireDust : MonoBehaviour
 		Destroy (other);
 		// Particles are placed at the touched object's position; the Transform is still reachable
 		// because only the collider was destroyed just above.
-		GameObject particles = (GameObject)Instantiate (Particles, other.gameObject.transform.position, Quaternion.identity);
+		GameObject particles = Instantiate (Particles, other.gameObject.transform.position, Quaternion.identity);
 		particles.GetComponent<Renderer>().sortingOrder = 100;
 
 		if (tireDustCounter == 3) {

@@ -15,7 +15,7 @@ public class event_call : MonoBehaviour {
         if (Particles)
         {
 
-            GameObject Particle_Object = Instantiate(Particles, poistion.transform.position, Quaternion.identity) as GameObject;
+            GameObject Particle_Object = Instantiate(Particles, poistion.transform.position, Quaternion.identity);
             // Sorting order 100 draws the effect above lower-ordered sprites. The prefab root
             // needs a Renderer here.
             Particle_Object.GetComponent<Renderer>().sortingOrder = 100;
