@@ -82,7 +82,7 @@ public class BirdScript1 : MonoBehaviour {
 		// nothing.
 		if (check_component && other.gameObject.transform.IsChildOf(check_component.transform)) //checks collision with only special location 
 		{
-			var particle = Instantiate (Coin_Score, other.gameObject.transform.position, Quaternion.identity);
+			Instantiate (Coin_Score, other.gameObject.transform.position, Quaternion.identity);
 		
 
 		}
@@ -90,7 +90,7 @@ public class BirdScript1 : MonoBehaviour {
 	
 	}
 	void coin_speed(){
-		var particle = Instantiate (Coin_Score,  GameObject.Find("car1").transform.position, Quaternion.identity);
+		Instantiate (Coin_Score,  GameObject.Find("car1").transform.position, Quaternion.identity);
 	}
 	/// <summary>
 	/// Zero speed with high torque locks the wheels, and the X freeze pins the body. Speed is

@@ -77,7 +77,7 @@ public class CollissionScript : MonoBehaviour
 			// adds 0.2 to green_Img3, so five passes take it from 0 to 1.
 			if (GameManager.Instance.green_Img3 < 1 || PlayerPrefs.GetInt("green_image3_2f") == 0) {
 				GameManager.Instance.green_image3_2f =22;
-				GameObject coinScore = Instantiate (Coin_Score, GameObject.Find ("car1").transform.position, Quaternion.identity);
+				Instantiate (Coin_Score, GameObject.Find ("car1").transform.position, Quaternion.identity);
 				if (GameManager.Instance.green_Img3 < 1) {
 					GameManager.Instance.green_Img3 += 0.2f;
 				}

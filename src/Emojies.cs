@@ -87,11 +87,10 @@ public class Emojies : MonoBehaviour
 		GameObject.Find ("actionCompleteSound2").GetComponent<AudioSource>().Play ();
 		
 		GameManager.Instance.emoji_Number = 1;
-		GameObject Particel_clone;
 
-		Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
+		Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 
-		Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
+		Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 
 
 		// The renderer may have been switched off by Stickers_Non_Use(false), so it is turned back
@@ -122,10 +121,9 @@ public class Emojies : MonoBehaviour
 		
 		GameManager.Instance.emoji_Number = 2;
 
-		GameObject Particel_clone;
 
-		Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
-		Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
+		Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
+		Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 
 		
 
@@ -142,11 +140,10 @@ public class Emojies : MonoBehaviour
 		GameObject.Find ("actionCompleteSound2").GetComponent<AudioSource>().Play ();
 		
 		GameManager.Instance.emoji_Number = 3;
-		GameObject Particel_clone;
 
-		Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
+		Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 
-		Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
+		Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 
 		if (GameObject.Find ("car1").transform.GetChild (3).GetComponent<SpriteRenderer> ().enabled == false) {
 			GameObject.Find ("car1").transform.GetChild (3).GetComponent<SpriteRenderer> ().enabled = true;
@@ -191,11 +188,10 @@ public class Emojies : MonoBehaviour
 			GameObject.Find ("actionCompleteSound2").GetComponent<AudioSource>().Play ();
 			
 			GameManager.Instance.emoji_Number = 4;
-			GameObject Particel_clone;
 			
-			Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
+			Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
-			Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
+			Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
 			
 			// Paid handlers don't enable the renderer themselves; Stickers_Non_Use(true) right
@@ -232,11 +228,10 @@ public class Emojies : MonoBehaviour
 			GameObject.Find ("actionCompleteSound2").GetComponent<AudioSource>().Play ();
 			
 			GameManager.Instance.emoji_Number = 5;
-			GameObject Particel_clone;
 			
-			Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
+			Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
-			Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
+			Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
 			
 			GameObject.Find ("car1").transform.GetChild (3).gameObject.GetComponent<SpriteRenderer> ().sprite = tire_sprites [tire_index];
@@ -271,11 +266,10 @@ public class Emojies : MonoBehaviour
 			GameObject.Find ("actionCompleteSound2").GetComponent<AudioSource>().Play ();
 			
 			GameManager.Instance.emoji_Number = 6;
-			GameObject Particel_clone;
 			
-			Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
+			Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
-			Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
+			Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
 			
 			GameObject.Find ("car1").transform.GetChild (3).gameObject.GetComponent<SpriteRenderer> ().sprite = tire_sprites [tire_index];
@@ -310,11 +304,10 @@ public class Emojies : MonoBehaviour
 			GameObject.Find ("actionCompleteSound2").GetComponent<AudioSource>().Play ();
 			
 			GameManager.Instance.emoji_Number = 7;
-			GameObject Particel_clone;
 			
-			Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
+			Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
-			Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
+			Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
 			
 			GameObject.Find ("car1").transform.GetChild (3).gameObject.GetComponent<SpriteRenderer> ().sprite = tire_sprites [tire_index];
@@ -350,11 +343,10 @@ public class Emojies : MonoBehaviour
 			GameObject.Find ("actionCompleteSound2").GetComponent<AudioSource>().Play ();
 			
 			GameManager.Instance.emoji_Number = 8;
-			GameObject Particel_clone;
 			
-			Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
+			Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
-			Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
+			Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
 			
 			GameObject.Find ("car1").transform.GetChild (3).gameObject.GetComponent<SpriteRenderer> ().sprite = tire_sprites [tire_index];
@@ -390,11 +382,10 @@ public class Emojies : MonoBehaviour
 			GameObject.Find ("actionCompleteSound2").GetComponent<AudioSource>().Play ();
 			
 			GameManager.Instance.emoji_Number = 9;
-			GameObject Particel_clone;
 			
-			Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
+			Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
-			Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
+			Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
 			
 			GameObject.Find ("car1").transform.GetChild (3).gameObject.GetComponent<SpriteRenderer> ().sprite = tire_sprites [tire_index];
@@ -429,11 +420,10 @@ public class Emojies : MonoBehaviour
 			GameObject.Find ("actionCompleteSound2").GetComponent<AudioSource>().Play ();
 			
 			GameManager.Instance.emoji_Number = 10;
-			GameObject Particel_clone;
 			
-			Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
+			Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
-			Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
+			Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
 			
 			GameObject.Find ("car1").transform.GetChild (3).gameObject.GetComponent<SpriteRenderer> ().sprite = tire_sprites [tire_index];
@@ -468,11 +458,10 @@ public class Emojies : MonoBehaviour
 			GameObject.Find ("actionCompleteSound2").GetComponent<AudioSource>().Play ();
 			
 			GameManager.Instance.emoji_Number = 11;
-			GameObject Particel_clone;
 			
-			Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
+			Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
-			Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
+			Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
 			
 			GameObject.Find ("car1").transform.GetChild (3).gameObject.GetComponent<SpriteRenderer> ().sprite = tire_sprites [tire_index];
@@ -507,11 +496,10 @@ public class Emojies : MonoBehaviour
 			GameObject.Find ("actionCompleteSound2").GetComponent<AudioSource>().Play ();
 			
 			GameManager.Instance.emoji_Number = 12;
-			GameObject Particel_clone;
 			
-			Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
+			Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
-			Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
+			Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
 			
 			GameObject.Find ("car1").transform.GetChild (3).gameObject.GetComponent<SpriteRenderer> ().sprite = tire_sprites [tire_index];
@@ -547,11 +535,10 @@ public class Emojies : MonoBehaviour
 			GameObject.Find ("actionCompleteSound2").GetComponent<AudioSource>().Play ();
 			
 			GameManager.Instance.emoji_Number = 13;
-			GameObject Particel_clone;
 			
-			Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
+			Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
-			Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
+			Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
 			
 			GameObject.Find ("car1").transform.GetChild (3).gameObject.GetComponent<SpriteRenderer> ().sprite = tire_sprites [tire_index];
@@ -586,11 +573,10 @@ public class Emojies : MonoBehaviour
 			GameObject.Find ("actionCompleteSound2").GetComponent<AudioSource>().Play ();
 			
 			GameManager.Instance.emoji_Number = 14;
-			GameObject Particel_clone;
 			
-			Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
+			Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
-			Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
+			Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
 			
 			GameObject.Find ("car1").transform.GetChild (3).gameObject.GetComponent<SpriteRenderer> ().sprite = tire_sprites [tire_index];
@@ -625,11 +611,10 @@ public class Emojies : MonoBehaviour
 			GameObject.Find ("actionCompleteSound2").GetComponent<AudioSource>().Play ();
 			
 			GameManager.Instance.emoji_Number = 15;
-			GameObject Particel_clone;
 			
-			Particel_clone = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
+			Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
-			Particel_clone = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
+			Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (3).transform.position, Quaternion.identity);
 			
 			
 			GameObject.Find ("car1").transform.GetChild (3).gameObject.GetComponent<SpriteRenderer> ().sprite = tire_sprites [tire_index];

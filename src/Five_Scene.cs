@@ -331,7 +331,7 @@ public class Five_Scene : MonoBehaviour
 		{
 			GameManager.Instance.green_image2_2f = 22;
 			// The coin effect spawns at the car's position at the moment of the repaint.
-			GameObject tmp = Instantiate(Coin_Score, GameObject.Find("car1").transform.position, Quaternion.identity);
+			Instantiate(Coin_Score, GameObject.Find("car1").transform.position, Quaternion.identity);
 			// Progress rises in steps of 0.2 and stops once it reaches 1. Starting from 0, about
 			// five rewarded picks fill it.
 			if (GameManager.Instance.green_Img2 < 1f)

@@ -55,7 +55,7 @@ public class Five_Scene1 : MonoBehaviour {
 			// rewarded.
 			if (PlayerPrefs.GetInt ("green_image1_2f") == 2 || PlayerPrefs.GetInt ("green_image1_2f") == 0) {
 				GameManager.Instance.green_image1_2f = 22;
-				GameObject Coin3 = Instantiate (Coin_Score, GameObject.Find ("car1").transform.position, Quaternion.identity); //coin coming from car
+				Instantiate (Coin_Score, GameObject.Find ("car1").transform.position, Quaternion.identity); //coin coming from car
 				// Each first-time reward adds 0.2 to gauge 1, so from 0 it goes 0.2, 0.4, 0.6,
 				// 0.8; Green_Img converts the 0.8 step into a full gauge of 1.
 				if (GameManager.Instance.green_Img1 < 1) {
@@ -83,7 +83,7 @@ public class Five_Scene1 : MonoBehaviour {
 		GameManager.Instance.carColorNumber = 2;
 			if (PlayerPrefs.GetInt ("green_image1_4f") == 4 || PlayerPrefs.GetInt ("green_image1_4f") == 0) {
 				GameManager.Instance.green_image1_4f = 44;
-				GameObject Coin3 = Instantiate (Coin_Score, GameObject.Find ("car1").transform.position, Quaternion.identity); //coin coming from car
+				Instantiate (Coin_Score, GameObject.Find ("car1").transform.position, Quaternion.identity); //coin coming from car
 				if (GameManager.Instance.green_Img1 < 1) {
 					GameManager.Instance.green_Img1 = GameManager.Instance.green_Img1 + 0.2f;
 				}

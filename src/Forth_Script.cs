@@ -69,9 +69,9 @@ public class Forth_Script : MonoBehaviour {
 		GameManager.Instance.tireNumber = 1;
 		// Three effects are spawned at the car's two wheels. Particles2 is used twice, once at
 		// each wheel.
-		GameObject par_1 = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (0).transform.position, Quaternion.identity);
-		GameObject par_2 = Instantiate (Particles2, GameObject.Find ("car1").transform.GetChild (1).transform.position, Quaternion.identity);
-		GameObject par_3 = Instantiate (Particles2, GameObject.Find ("car1").transform.GetChild (0).transform.position, Quaternion.identity); 
+		Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (0).transform.position, Quaternion.identity);
+		Instantiate (Particles2, GameObject.Find ("car1").transform.GetChild (1).transform.position, Quaternion.identity);
+		Instantiate (Particles2, GameObject.Find ("car1").transform.GetChild (0).transform.position, Quaternion.identity); 
 
 
 		GameObject.Find ("car1").transform.GetChild (0).gameObject.GetComponent<SpriteRenderer> ().sprite = tire_sprites[tire_index];
@@ -89,9 +89,9 @@ public class Forth_Script : MonoBehaviour {
 		GameObject.Find ("car1").transform.GetChild (0).gameObject.GetComponent<SpriteRenderer> ().sprite = tire_sprites[tire_index];
 		GameObject.Find ("car1").transform.GetChild (1).gameObject.GetComponent<SpriteRenderer> ().sprite = tire_sprites[tire_index];
 		GameManager.Instance.tireNumber = 2;
-		GameObject par_1 = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (0).transform.position, Quaternion.identity);
-		GameObject par_2 = Instantiate (Particles2, GameObject.Find ("car1").transform.GetChild (1).transform.position, Quaternion.identity);
-		GameObject par_3 = Instantiate (Particles2, GameObject.Find ("car1").transform.GetChild (0).transform.position, Quaternion.identity); 
+		Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (0).transform.position, Quaternion.identity);
+		Instantiate (Particles2, GameObject.Find ("car1").transform.GetChild (1).transform.position, Quaternion.identity);
+		Instantiate (Particles2, GameObject.Find ("car1").transform.GetChild (0).transform.position, Quaternion.identity); 
 		cloud_pop_up1 ();
 	}
 
@@ -99,9 +99,9 @@ public class Forth_Script : MonoBehaviour {
 		GameObject.Find ("actionCompleteSound1").GetComponent<AudioSource> ().Play ();
 		GameObject.Find ("actionCompleteSound2").GetComponent<AudioSource> ().Play ();
 		GameManager.Instance.tireNumber = 3;
-		GameObject par_1 = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (0).transform.position, Quaternion.identity);
-		GameObject par_2 = Instantiate (Particles2, GameObject.Find ("car1").transform.GetChild (1).transform.position, Quaternion.identity);
-		GameObject par_3 = Instantiate (Particles2, GameObject.Find ("car1").transform.GetChild (0).transform.position, Quaternion.identity); 
+		Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (0).transform.position, Quaternion.identity);
+		Instantiate (Particles2, GameObject.Find ("car1").transform.GetChild (1).transform.position, Quaternion.identity);
+		Instantiate (Particles2, GameObject.Find ("car1").transform.GetChild (0).transform.position, Quaternion.identity); 
 
 		GameObject.Find ("car1").transform.GetChild (0).gameObject.GetComponent<SpriteRenderer> ().sprite = tire_sprites[tire_index];
 		GameObject.Find ("car1").transform.GetChild (1).gameObject.GetComponent<SpriteRenderer> ().sprite = tire_sprites[tire_index];
@@ -132,9 +132,9 @@ public class Forth_Script : MonoBehaviour {
 				GameObject.Find ("actionCompleteSound2").GetComponent<AudioSource>().Play ();
 
 				GameManager.Instance.tireNumber = 4;
-				GameObject par_1 = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (0).transform.position, Quaternion.identity);
-				GameObject par_2 = Instantiate (Particles2, GameObject.Find ("car1").transform.GetChild (1).transform.position, Quaternion.identity);
-				GameObject par_3 = Instantiate (Particles2, GameObject.Find ("car1").transform.GetChild (0).transform.position, Quaternion.identity);
+				Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (0).transform.position, Quaternion.identity);
+				Instantiate (Particles2, GameObject.Find ("car1").transform.GetChild (1).transform.position, Quaternion.identity);
+				Instantiate (Particles2, GameObject.Find ("car1").transform.GetChild (0).transform.position, Quaternion.identity);
 
 				GameObject.Find ("car1").transform.GetChild (0).gameObject.GetComponent<SpriteRenderer> ().sprite =
 					tire_sprites [tire_index];
@@ -160,9 +160,9 @@ public class Forth_Script : MonoBehaviour {
 				GameObject.Find ("actionCompleteSound1").GetComponent<AudioSource>().Play ();
 				GameObject.Find ("actionCompleteSound2").GetComponent<AudioSource>().Play ();
 				GameManager.Instance.tireNumber = 5;
-				GameObject par_1 = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (0).transform.position, Quaternion.identity);
-				GameObject par_2 = Instantiate (Particles2, GameObject.Find ("car1").transform.GetChild (1).transform.position, Quaternion.identity);
-				GameObject par_3 = Instantiate (Particles2, GameObject.Find ("car1").transform.GetChild (0).transform.position, Quaternion.identity);
+				Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (0).transform.position, Quaternion.identity);
+				Instantiate (Particles2, GameObject.Find ("car1").transform.GetChild (1).transform.position, Quaternion.identity);
+				Instantiate (Particles2, GameObject.Find ("car1").transform.GetChild (0).transform.position, Quaternion.identity);
 				GameObject.Find ("car1").transform.GetChild (0).gameObject.GetComponent<SpriteRenderer> ().sprite =
 					tire_sprites [tire_index];
 				GameObject.Find ("car1").transform.GetChild (1).gameObject.GetComponent<SpriteRenderer> ().sprite =
@@ -188,9 +188,9 @@ public class Forth_Script : MonoBehaviour {
 				GameObject.Find ("actionCompleteSound1").GetComponent<AudioSource>().Play ();
 				GameObject.Find ("actionCompleteSound2").GetComponent<AudioSource>().Play ();
 				GameManager.Instance.tireNumber = 6;
-				GameObject par_1 = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (0).transform.position, Quaternion.identity);
-				GameObject par_2 = Instantiate (Particles2, GameObject.Find ("car1").transform.GetChild (1).transform.position, Quaternion.identity);
-				GameObject par_3 = Instantiate (Particles2, GameObject.Find ("car1").transform.GetChild (0).transform.position, Quaternion.identity);
+				Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (0).transform.position, Quaternion.identity);
+				Instantiate (Particles2, GameObject.Find ("car1").transform.GetChild (1).transform.position, Quaternion.identity);
+				Instantiate (Particles2, GameObject.Find ("car1").transform.GetChild (0).transform.position, Quaternion.identity);
 
 				GameObject.Find ("car1").transform.GetChild (0).gameObject.GetComponent<SpriteRenderer> ().sprite =
 					tire_sprites [tire_index];
@@ -215,9 +215,9 @@ public class Forth_Script : MonoBehaviour {
 				GameObject.Find ("actionCompleteSound1").GetComponent<AudioSource>().Play ();
 				GameObject.Find ("actionCompleteSound2").GetComponent<AudioSource>().Play ();
 				GameManager.Instance.tireNumber = 7;
-				GameObject par_1 = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (0).transform.position, Quaternion.identity);
-				GameObject par_2 = Instantiate (Particles2, GameObject.Find ("car1").transform.GetChild (1).transform.position, Quaternion.identity);
-				GameObject par_3 = Instantiate (Particles2, GameObject.Find ("car1").transform.GetChild (0).transform.position, Quaternion.identity);
+				Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (0).transform.position, Quaternion.identity);
+				Instantiate (Particles2, GameObject.Find ("car1").transform.GetChild (1).transform.position, Quaternion.identity);
+				Instantiate (Particles2, GameObject.Find ("car1").transform.GetChild (0).transform.position, Quaternion.identity);
 
 				GameObject.Find ("car1").transform.GetChild (0).gameObject.GetComponent<SpriteRenderer> ().sprite =
 					tire_sprites [tire_index];
@@ -242,9 +242,9 @@ public class Forth_Script : MonoBehaviour {
 				GameObject.Find ("actionCompleteSound1").GetComponent<AudioSource>().Play ();
 				GameObject.Find ("actionCompleteSound2").GetComponent<AudioSource>().Play ();
 				GameManager.Instance.tireNumber = 8;
-				GameObject par_1 = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (0).transform.position, Quaternion.identity);
-				GameObject par_2 = Instantiate (Particles2, GameObject.Find ("car1").transform.GetChild (1).transform.position, Quaternion.identity);
-				GameObject par_3 = Instantiate (Particles2, GameObject.Find ("car1").transform.GetChild (0).transform.position, Quaternion.identity);
+				Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (0).transform.position, Quaternion.identity);
+				Instantiate (Particles2, GameObject.Find ("car1").transform.GetChild (1).transform.position, Quaternion.identity);
+				Instantiate (Particles2, GameObject.Find ("car1").transform.GetChild (0).transform.position, Quaternion.identity);
 
 				GameObject.Find ("car1").transform.GetChild (0).gameObject.GetComponent<SpriteRenderer> ().sprite =
 					tire_sprites [tire_index];
@@ -269,9 +269,9 @@ public class Forth_Script : MonoBehaviour {
 				GameObject.Find ("actionCompleteSound1").GetComponent<AudioSource>().Play ();
 				GameObject.Find ("actionCompleteSound2").GetComponent<AudioSource>().Play ();
 				GameManager.Instance.tireNumber = 9;
-				GameObject par_1 = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (0).transform.position, Quaternion.identity);
-				GameObject par_2 = Instantiate (Particles2, GameObject.Find ("car1").transform.GetChild (1).transform.position, Quaternion.identity);
-				GameObject par_3 = Instantiate (Particles2, GameObject.Find ("car1").transform.GetChild (0).transform.position, Quaternion.identity);
+				Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (0).transform.position, Quaternion.identity);
+				Instantiate (Particles2, GameObject.Find ("car1").transform.GetChild (1).transform.position, Quaternion.identity);
+				Instantiate (Particles2, GameObject.Find ("car1").transform.GetChild (0).transform.position, Quaternion.identity);
 
 				GameObject.Find ("car1").transform.GetChild (0).gameObject.GetComponent<SpriteRenderer> ().sprite =
 					tire_sprites [tire_index];
@@ -298,9 +298,9 @@ public class Forth_Script : MonoBehaviour {
 				GameObject.Find ("actionCompleteSound1").GetComponent<AudioSource>().Play ();
 				GameObject.Find ("actionCompleteSound2").GetComponent<AudioSource>().Play ();
 				GameManager.Instance.tireNumber = 10;
-				GameObject par_1 = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (0).transform.position, Quaternion.identity);
-				GameObject par_2 = Instantiate (Particles2, GameObject.Find ("car1").transform.GetChild (1).transform.position, Quaternion.identity);
-				GameObject par_3 = Instantiate (Particles2, GameObject.Find ("car1").transform.GetChild (0).transform.position, Quaternion.identity);
+				Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild (0).transform.position, Quaternion.identity);
+				Instantiate (Particles2, GameObject.Find ("car1").transform.GetChild (1).transform.position, Quaternion.identity);
+				Instantiate (Particles2, GameObject.Find ("car1").transform.GetChild (0).transform.position, Quaternion.identity);
 
 				GameObject.Find ("car1").transform.GetChild (0).gameObject.GetComponent<SpriteRenderer> ().sprite =
 					tire_sprites [tire_index];

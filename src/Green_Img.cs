@@ -126,6 +126,6 @@ public class Green_Img : MonoBehaviour
 	/// </summary>
 	void coin_speed()
 	{
-		GameObject Coin1 = Instantiate (Coin_Score, GameObject.Find ("car1").transform.position, Quaternion.identity);
+		Instantiate (Coin_Score, GameObject.Find ("car1").transform.position, Quaternion.identity);
 	}
 }

@@ -27,7 +27,7 @@ public class NextBack_Buttons : MonoBehaviour {
     {
         if (Particles)
         {
-            GameObject part = Instantiate(Particles, gameObject.transform.position, Quaternion.identity);
+            Instantiate(Particles, gameObject.transform.position, Quaternion.identity);
         }
         Invoke("Next_Scene", press_Delay);
        

@@ -109,7 +109,7 @@ public class Oil_Rotate : MonoBehaviour {
     {
         if (action_complete_particles)
         {
-            GameObject parts = Instantiate(action_complete_particles, gameObject.transform.position, Quaternion.identity);
+            Instantiate(action_complete_particles, gameObject.transform.position, Quaternion.identity);
         }
         Process_Complete();  
     }

@@ -62,9 +62,9 @@ public class Petrol_Pump_Scene : MonoBehaviour {
 		// hole.
 		GameObject.Find ("nul").transform.localPosition=GameObject.Find("null_position11").transform.localPosition;
 		GameObject.Find ("hole").transform.localScale = new Vector3 (0, 0, 0);
-		GameObject coin=Instantiate (Coin_Score, GameObject.Find ("car1").transform.position, Quaternion.identity);
-		GameObject par_1 = Instantiate (Particles1, GameObject.Find ("car1").transform.position, Quaternion.identity);
-		GameObject par_2 = Instantiate (Particles3, GameObject.Find ("car1").transform.position, Quaternion.identity);
+		Instantiate (Coin_Score, GameObject.Find ("car1").transform.position, Quaternion.identity);
+		Instantiate (Particles1, GameObject.Find ("car1").transform.position, Quaternion.identity);
+		Instantiate (Particles3, GameObject.Find ("car1").transform.position, Quaternion.identity);
 	}
 	#endregion
 }

@@ -115,7 +115,7 @@ public class Scene_2 : MonoBehaviour {
     }
     void Complete_Dryer1()
     {
-        GameObject car_particle = Instantiate(Particles1, GameObject.Find("car1").transform.position, Quaternion.identity);
+        Instantiate(Particles1, GameObject.Find("car1").transform.position, Quaternion.identity);
         GameObject.Find("Dryer_Animation").GetComponent<SpriteRenderer>().enabled = false;
         GameObject.Find("Dryer_Animation").GetComponent<Animator>().enabled = false;
         // A coin is given only while the flag is 6 or unset. Writing 66 stops any reward on later
@@ -123,7 +123,7 @@ public class Scene_2 : MonoBehaviour {
         if ((PlayerPrefs.GetInt("green_image1_6f") == 6) || (PlayerPrefs.GetInt("green_image1_6f") == 0))
         {
             GameManager.Instance.green_image1_6f = 66;
-            GameObject coin_instanciate = Instantiate(Coin_Score, GameObject.Find("car1").transform.position, Quaternion.identity);
+            Instantiate(Coin_Score, GameObject.Find("car1").transform.position, Quaternion.identity);
             if (GameManager.Instance.green_Img1 < 1)
             {
                 // Each reward adds 0.2, and adding stops once the value reaches 1. For example,
@@ -159,7 +159,7 @@ public class Scene_2 : MonoBehaviour {
     }
     void Complete_Dryer111()
     {
-        GameObject car_particle = Instantiate(Particles1, GameObject.Find("car1").transform.position, Quaternion.identity);
+        Instantiate(Particles1, GameObject.Find("car1").transform.position, Quaternion.identity);
         GameObject.Find("Dryer_Animation1").GetComponent<SpriteRenderer>().enabled = false;
         GameObject.Find("Dryer_Animation11").GetComponent<SpriteRenderer>().enabled = false;
         GameObject.Find("Dryer_Animation1").GetComponent<Animator>().enabled = false;
@@ -167,7 +167,7 @@ public class Scene_2 : MonoBehaviour {
         if ((PlayerPrefs.GetInt("green_image1_8f") == 8) || (PlayerPrefs.GetInt("green_image1_8f") == 0))
         {
             GameManager.Instance.green_image1_8f = 88;
-            GameObject coin_instanciate = Instantiate(Coin_Score, GameObject.Find("car1").transform.position, Quaternion.identity);
+            Instantiate(Coin_Score, GameObject.Find("car1").transform.position, Quaternion.identity);
             if (GameManager.Instance.green_Img1 < 1)
             {
                 GameManager.Instance.green_Img1 = GameManager.Instance.green_Img1 + 0.2f;

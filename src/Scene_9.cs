@@ -49,7 +49,7 @@ public class Scene_9 : MonoBehaviour
 
         // Random.Range with int bounds excludes the maximum, so indices run 0 to 9.
         GameObject particleEffect = objs[(UnityEngine.Random.Range (0, 10))] as GameObject;
-        particleEffect = Instantiate(particleEffect, this.gameObject.transform.position, Quaternion.identity);
+        Instantiate(particleEffect, this.gameObject.transform.position, Quaternion.identity);
     
     }
 

@@ -119,7 +119,7 @@ public class Spiner : MonoBehaviour {
 
 	void Process_Complete()
 	{
-		GameObject process = Instantiate (Coin_Score, this.gameObject.transform.position, Quaternion.identity);
+		Instantiate (Coin_Score, this.gameObject.transform.position, Quaternion.identity);
 	}
 
 

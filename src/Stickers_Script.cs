@@ -65,8 +65,8 @@ public class Stickers_Script : MonoBehaviour {
 		GameObject.Find ("actionCompleteSound1").GetComponent<AudioSource> ().Play ();
 		GameObject.Find ("actionCompleteSound2").GetComponent<AudioSource> ().Play ();
 		GameManager.Instance.sticker_Number = 1;
-		GameObject process = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild(2).transform.position, Quaternion.identity);
-		GameObject process2 = Instantiate (Particles3, GameObject.Find("car1").transform.GetChild(2).transform.position, Quaternion.identity);
+		Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild(2).transform.position, Quaternion.identity);
+		Instantiate (Particles3, GameObject.Find("car1").transform.GetChild(2).transform.position, Quaternion.identity);
 
 		//center tire is visible
 		if (GameObject.Find ("car1").transform.GetChild(2).GetComponent<SpriteRenderer> ().enabled == false) 
@@ -85,8 +85,8 @@ public class Stickers_Script : MonoBehaviour {
 		}
 		GameObject.Find("car1").transform.GetChild(2).gameObject.GetComponent<SpriteRenderer> ().sprite = tire_sprites [tire_index];
 		GameManager.Instance.sticker_Number = 2;
-		GameObject process = Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild(2).transform.position, Quaternion.identity);
-		GameObject process2 = Instantiate (Particles3, GameObject.Find("car1").transform.GetChild(2).transform.position, Quaternion.identity);
+		Instantiate (Particles1, GameObject.Find ("car1").transform.GetChild(2).transform.position, Quaternion.identity);
+		Instantiate (Particles3, GameObject.Find("car1").transform.GetChild(2).transform.position, Quaternion.identity);
 		Stickers_Non_Use (true);
 	}
 	public void Tire3 (int tire_index)
@@ -94,8 +94,8 @@ public class Stickers_Script : MonoBehaviour {
 		GameObject.Find ("actionCompleteSound1").GetComponent<AudioSource> ().Play ();
 		GameObject.Find ("actionCompleteSound2").GetComponent<AudioSource> ().Play ();
 		GameManager.Instance.sticker_Number = 3;
-		GameObject process = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild(2).transform.position, Quaternion.identity);
-		GameObject process2 = Instantiate (Particles1, GameObject.Find("car1").transform.GetChild(2).transform.position, Quaternion.identity);
+		Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild(2).transform.position, Quaternion.identity);
+		Instantiate (Particles1, GameObject.Find("car1").transform.GetChild(2).transform.position, Quaternion.identity);
 		if (GameObject.Find ("car1").transform.GetChild(2).GetComponent<SpriteRenderer> ().enabled == false) 
 		{
 			GameObject.Find ("car1").transform.GetChild(2).GetComponent<SpriteRenderer> ().enabled = true;
@@ -129,8 +129,8 @@ public class Stickers_Script : MonoBehaviour {
 		GameObject.Find ("actionCompleteSound1").GetComponent<AudioSource> ().Play ();
 		GameObject.Find ("actionCompleteSound2").GetComponent<AudioSource> ().Play ();
 		GameManager.Instance.sticker_Number = 4;
-		GameObject process = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild(2).transform.position, Quaternion.identity);
-		GameObject process1 = Instantiate (Particles1, GameObject.Find("car1").transform.GetChild(2).transform.position, Quaternion.identity);
+		Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild(2).transform.position, Quaternion.identity);
+		Instantiate (Particles1, GameObject.Find("car1").transform.GetChild(2).transform.position, Quaternion.identity);
 
 		GameObject.Find("car1").transform.GetChild(2).gameObject.GetComponent<SpriteRenderer> ().sprite = tire_sprites [tire_index];
 		// Makes the center tire renderer visible. The paid methods rely on this, because they do
@@ -153,8 +153,8 @@ public class Stickers_Script : MonoBehaviour {
 		GameObject.Find ("actionCompleteSound1").GetComponent<AudioSource> ().Play ();
 		GameObject.Find ("actionCompleteSound2").GetComponent<AudioSource> ().Play ();
 		GameManager.Instance.sticker_Number = 5;
-		GameObject process = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild(2).transform.position, Quaternion.identity);
-		GameObject process1 = Instantiate (Particles1, GameObject.Find("car1").transform.GetChild(2).transform.position, Quaternion.identity);
+		Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild(2).transform.position, Quaternion.identity);
+		Instantiate (Particles1, GameObject.Find("car1").transform.GetChild(2).transform.position, Quaternion.identity);
 
 		GameObject.Find("car1").transform.GetChild(2).gameObject.GetComponent<SpriteRenderer> ().sprite = tire_sprites [tire_index];
 		Stickers_Non_Use (true);
@@ -175,8 +175,8 @@ public class Stickers_Script : MonoBehaviour {
 		GameObject.Find ("actionCompleteSound1").GetComponent<AudioSource> ().Play ();
 		GameObject.Find ("actionCompleteSound2").GetComponent<AudioSource> ().Play ();
 		GameManager.Instance.sticker_Number = 6;
-		GameObject process = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild(2).transform.position, Quaternion.identity);
-		GameObject process1 = Instantiate (Particles1, GameObject.Find("car1").transform.GetChild(2).transform.position, Quaternion.identity);
+		Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild(2).transform.position, Quaternion.identity);
+		Instantiate (Particles1, GameObject.Find("car1").transform.GetChild(2).transform.position, Quaternion.identity);
 		GameObject.Find("car1").transform.GetChild(2).gameObject.GetComponent<SpriteRenderer> ().sprite = tire_sprites [tire_index];
 		Stickers_Non_Use (true);
 	}
@@ -196,8 +196,8 @@ public class Stickers_Script : MonoBehaviour {
 		GameObject.Find ("actionCompleteSound1").GetComponent<AudioSource> ().Play ();
 		GameObject.Find ("actionCompleteSound2").GetComponent<AudioSource> ().Play ();
 		GameManager.Instance.sticker_Number = 7;
-		GameObject process = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild(2).transform.position, Quaternion.identity);
-		GameObject process1 = Instantiate (Particles1, GameObject.Find("car1").transform.GetChild(2).transform.position, Quaternion.identity);
+		Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild(2).transform.position, Quaternion.identity);
+		Instantiate (Particles1, GameObject.Find("car1").transform.GetChild(2).transform.position, Quaternion.identity);
 		GameObject.Find("car1").transform.GetChild(2).gameObject.GetComponent<SpriteRenderer> ().sprite = tire_sprites [tire_index];
 		Stickers_Non_Use (true);
 	}
@@ -217,8 +217,8 @@ public class Stickers_Script : MonoBehaviour {
 		GameObject.Find ("actionCompleteSound1").GetComponent<AudioSource> ().Play ();
 		GameObject.Find ("actionCompleteSound2").GetComponent<AudioSource> ().Play ();
 		GameManager.Instance.sticker_Number = 8;
-		GameObject process = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild(2).transform.position, Quaternion.identity);
-		GameObject process1 = Instantiate (Particles1, GameObject.Find("car1").transform.GetChild(2).transform.position, Quaternion.identity);
+		Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild(2).transform.position, Quaternion.identity);
+		Instantiate (Particles1, GameObject.Find("car1").transform.GetChild(2).transform.position, Quaternion.identity);
 		GameObject.Find("car1").transform.GetChild(2).gameObject.GetComponent<SpriteRenderer> ().sprite = tire_sprites [tire_index];
 		Stickers_Non_Use (true);
 	}
@@ -237,8 +237,8 @@ public class Stickers_Script : MonoBehaviour {
 		GameObject.Find ("actionCompleteSound1").GetComponent<AudioSource> ().Play ();
 		GameObject.Find ("actionCompleteSound2").GetComponent<AudioSource> ().Play ();
 		GameManager.Instance.sticker_Number = 9;
-		GameObject process = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild(2).transform.position, Quaternion.identity);
-		GameObject process1 = Instantiate (Particles1, GameObject.Find("car1").transform.GetChild(2).transform.position, Quaternion.identity);
+		Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild(2).transform.position, Quaternion.identity);
+		Instantiate (Particles1, GameObject.Find("car1").transform.GetChild(2).transform.position, Quaternion.identity);
 		GameObject.Find("car1").transform.GetChild(2).gameObject.GetComponent<SpriteRenderer> ().sprite = tire_sprites [tire_index];
 		Stickers_Non_Use (true);
 	}
@@ -258,8 +258,8 @@ public class Stickers_Script : MonoBehaviour {
 		GameObject.Find ("actionCompleteSound1").GetComponent<AudioSource> ().Play ();
 		GameObject.Find ("actionCompleteSound2").GetComponent<AudioSource> ().Play ();
 		GameManager.Instance.sticker_Number = 10;
-		GameObject process = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild(2).transform.position, Quaternion.identity);
-		GameObject process1 = Instantiate (Particles1, GameObject.Find("car1").transform.GetChild(2).transform.position, Quaternion.identity);
+		Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild(2).transform.position, Quaternion.identity);
+		Instantiate (Particles1, GameObject.Find("car1").transform.GetChild(2).transform.position, Quaternion.identity);
 		GameObject.Find("car1").transform.GetChild(2).gameObject.GetComponent<SpriteRenderer> ().sprite = tire_sprites [tire_index];
 		Stickers_Non_Use (true);
 	}
@@ -280,8 +280,8 @@ public class Stickers_Script : MonoBehaviour {
 		GameObject.Find ("actionCompleteSound1").GetComponent<AudioSource> ().Play ();
 		GameObject.Find ("actionCompleteSound2").GetComponent<AudioSource> ().Play ();
 		GameManager.Instance.sticker_Number = 11;
-		GameObject process = Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild(2).transform.position, Quaternion.identity);
-		GameObject process1 = Instantiate (Particles1, GameObject.Find("car1").transform.GetChild(2).transform.position, Quaternion.identity);
+		Instantiate (Particles3, GameObject.Find ("car1").transform.GetChild(2).transform.position, Quaternion.identity);
+		Instantiate (Particles1, GameObject.Find("car1").transform.GetChild(2).transform.position, Quaternion.identity);
 		GameObject.Find("car1").transform.GetChild(2).gameObject.GetComponent<SpriteRenderer> ().sprite = tire_sprites [tire_index];
 		Stickers_Non_Use (true);
 	}

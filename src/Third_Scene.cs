@@ -236,8 +236,8 @@ public class Third_Scene : MonoBehaviour {
 			GameManager.Instance.green_Img1 = .2f;
 			PlayerPrefs.SetFloat ("green_image1", GameManager.Instance.green_Img1);
 		}
-		GameObject g1 =Instantiate(Particles1,ImageArray[0].transform.position,Quaternion.identity);
-		GameObject g2 =Instantiate(Particles4,ImageArray[0].transform.position,Quaternion.identity);
+		Instantiate(Particles1,ImageArray[0].transform.position,Quaternion.identity);
+		Instantiate(Particles4,ImageArray[0].transform.position,Quaternion.identity);
 		GameObject.Find("waterParticles1").GetComponent<ParticleSystem>().Stop();
 		GameObject.Find("waterParticles2").GetComponent<ParticleSystem>().Stop();
 		GameObject.Find("waterParticles3").GetComponent<ParticleSystem>().Stop();
@@ -413,7 +413,7 @@ public class Third_Scene : MonoBehaviour {
 	{
 		if (Coin_Score) 
 		{
-			GameObject g11 =Instantiate(Coin_Score,GameObject.Find("car1").transform.position,Quaternion.identity);
+			Instantiate(Coin_Score,GameObject.Find("car1").transform.position,Quaternion.identity);
 		}
 
 	}

@@ -46,12 +46,12 @@ public class Winner : MonoBehaviour {
 		{
 			if (Particles) 
 			{
-				GameObject particle_color = Instantiate (Particles, gameObject.transform.position, Quaternion.identity);
+				Instantiate (Particles, gameObject.transform.position, Quaternion.identity);
 			}
 
 			if (Particles1) 
 			{
-				GameObject particle_color = Instantiate (Particles1, gameObject.transform.position, Quaternion.identity);
+				Instantiate (Particles1, gameObject.transform.position, Quaternion.identity);
 			}
 
 			enable_jumper.SetActive (true);
@@ -73,6 +73,6 @@ public class Winner : MonoBehaviour {
 	void Process_Complete()
 	{
 		// Coins spawn at "car1", which must exist in the scene when each Invoke fires.
-		GameObject process_coin_screen = Instantiate (Coin_Score, GameObject.Find("car1").transform.position, Quaternion.identity);
+		Instantiate (Coin_Score, GameObject.Find("car1").transform.position, Quaternion.identity);
 	}
 }

@@ -51,12 +51,12 @@ public class collisiont_reset_game : MonoBehaviour {
         {
             if (Particles)
             {
-                GameObject Particle_Object = Instantiate(Particles, this.gameObject.transform.position, Quaternion.identity);
+                Instantiate(Particles, this.gameObject.transform.position, Quaternion.identity);
             }
 
             if (Particles1)
             {
-                GameObject Particle_Object = Instantiate(Particles1, this.gameObject.transform.position, Quaternion.identity);
+                Instantiate(Particles1, this.gameObject.transform.position, Quaternion.identity);
             }
 
             // Repeated 0.2 float subtraction builds up rounding error. A value meant to land on
