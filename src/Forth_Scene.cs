@@ -73,8 +73,8 @@ public class Forth_Scene : MonoBehaviour
 	/// </summary>
 	void Buttons_Coming_Ending()
 	{
-		GameObject _ColorBall = Instantiate (Particles3, Arrays [imgNumber].transform.position, Quaternion.identity);
-		_ColorBall.GetComponent<Renderer> ().sortingOrder = 100;
+		GameObject particle = Instantiate (Particles3, Arrays [imgNumber].transform.position, Quaternion.identity);
+		particle.GetComponent<Renderer> ().sortingOrder = 100;
 		imgNumber++;
 
 		// Only the first tool is enabled here, after three tweens have finished (at 5).
@@ -87,8 +87,8 @@ public class Forth_Scene : MonoBehaviour
 	void Button1()
 	{
 		Arrays [2].AddComponent<Rotation1> ();
-		GameObject _ColorBall = Instantiate (Particles2, Arrays [2].transform.position, Quaternion.identity);
-		_ColorBall.GetComponent<Renderer> ().sortingOrder = 100;
+		GameObject particle = Instantiate (Particles2, Arrays [2].transform.position, Quaternion.identity);
+		particle.GetComponent<Renderer> ().sortingOrder = 100;
 
 		Arrays [2].GetComponent<tk2dButton> ().enabled = false;
 
@@ -98,8 +98,8 @@ public class Forth_Scene : MonoBehaviour
 	void Button2()
 	{
 		Arrays [3].AddComponent<Rotation1> ();
-		GameObject _ColorBall = Instantiate (Particles2, Arrays [3].transform.position, Quaternion.identity);
-		_ColorBall.GetComponent<Renderer> ().sortingOrder = 100;
+		GameObject particle = Instantiate (Particles2, Arrays [3].transform.position, Quaternion.identity);
+		particle.GetComponent<Renderer> ().sortingOrder = 100;
 		
 		Arrays [3].GetComponent<tk2dButton> ().enabled = false;
 		
@@ -110,8 +110,8 @@ public class Forth_Scene : MonoBehaviour
 	void Button3()
 	{
 		Arrays [4].AddComponent<Rotation1> ();
-		GameObject _ColorBall = Instantiate (Particles2, Arrays [4].transform.position, Quaternion.identity);
-		_ColorBall.GetComponent<Renderer> ().sortingOrder = 100;
+		GameObject particle = Instantiate (Particles2, Arrays [4].transform.position, Quaternion.identity);
+		particle.GetComponent<Renderer> ().sortingOrder = 100;
 		
 		Arrays [4].GetComponent<tk2dButton> ().enabled = false;
 		
@@ -122,8 +122,8 @@ public class Forth_Scene : MonoBehaviour
 	void Button4()
 	{
 		Arrays [5].AddComponent<Rotation1> ();
-		GameObject _ColorBall = Instantiate (Particles2, Arrays [5].transform.position, Quaternion.identity);
-		_ColorBall.GetComponent<Renderer> ().sortingOrder = 100;
+		GameObject particle = Instantiate (Particles2, Arrays [5].transform.position, Quaternion.identity);
+		particle.GetComponent<Renderer> ().sortingOrder = 100;
 		
 		Arrays [5].GetComponent<tk2dButton> ().enabled = false;
 		
@@ -168,15 +168,15 @@ public class Forth_Scene : MonoBehaviour
 	
 	void Complete_Scene1()
 	{
-		GameObject _ColorBall = Instantiate (Particles3, ArrayPosition[0].transform.position, Quaternion.identity);
-		_ColorBall.GetComponent<Renderer>().sortingOrder = 100;
+		GameObject particle = Instantiate (Particles3, ArrayPosition[0].transform.position, Quaternion.identity);
+		particle.GetComponent<Renderer>().sortingOrder = 100;
 	}
 
 	void Button_Next()
 	{
 		// Loading waits 2 seconds so the burst can be seen.
-		GameObject _ColorBall = Instantiate (Particles2, Arrays [0].transform.position, Quaternion.identity);
-		_ColorBall.GetComponent<Renderer>().sortingOrder = 100;
+		GameObject particle = Instantiate (Particles2, Arrays [0].transform.position, Quaternion.identity);
+		particle.GetComponent<Renderer>().sortingOrder = 100;
 		Invoke ("Next_Scene", 2);
 	}
 
@@ -188,8 +188,8 @@ public class Forth_Scene : MonoBehaviour
 
 	void Button_Back()
 	{
-		GameObject _ColorBall = Instantiate (Particles2, Arrays [1].transform.position, Quaternion.identity);
-		_ColorBall.GetComponent<Renderer>().sortingOrder = 100;
+		GameObject particle = Instantiate (Particles2, Arrays [1].transform.position, Quaternion.identity);
+		particle.GetComponent<Renderer>().sortingOrder = 100;
 		Invoke ("Back_Scene", 2);
 	}
 	

@@ -54,8 +54,8 @@ public class Scene_33 : MonoBehaviour {
 		{
 		// imgNumber follows the arrival order, so the sparkle appears on the button that just
 		// landed. Four arrivals move it from 2 to 6.
-		GameObject g = Instantiate (Particles3, Arrays [imgNumber].transform.position, Quaternion.identity);
-		g.GetComponent<Renderer> ().sortingOrder = 100;
+		GameObject particle = Instantiate (Particles3, Arrays [imgNumber].transform.position, Quaternion.identity);
+		particle.GetComponent<Renderer> ().sortingOrder = 100;
 		imgNumber++;
 		// This branch is reached on the third arrival, and only the first tool button is enabled
 		// here.
@@ -66,8 +66,8 @@ public class Scene_33 : MonoBehaviour {
 	private void Button1(){
 		// Each tool button spins, sparkles and is disabled, so it can be pressed only once.
 		Arrays [2].AddComponent <Rotation1> ();
-		GameObject g = Instantiate (Particles2, Arrays [2].transform.position, Quaternion.identity);
-		g.GetComponent<Renderer> ().sortingOrder = 100;
+		GameObject particle = Instantiate (Particles2, Arrays [2].transform.position, Quaternion.identity);
+		particle.GetComponent<Renderer> ().sortingOrder = 100;
 		Arrays[2].GetComponent<tk2dButton>().enabled=false;
 		// All four movers share time and delay, so only the last one carries the callback that
 		// starts Tool1.
@@ -79,22 +79,22 @@ public class Scene_33 : MonoBehaviour {
 	}
 	private void Button2(){
 		Arrays [3].AddComponent <Rotation1> ();
-		GameObject g = Instantiate (Particles2, Arrays [3].transform.position, Quaternion.identity);
-		g.GetComponent<Renderer> ().sortingOrder = 100;
+		GameObject particle = Instantiate (Particles2, Arrays [3].transform.position, Quaternion.identity);
+		particle.GetComponent<Renderer> ().sortingOrder = 100;
 		Arrays[3].GetComponent<tk2dButton>().enabled=false;		
 		iTween.MoveTo(Arrays[7], iTween.Hash("Position", ArrayPosition[7].transform.position, "time", 2f, "delay", 1f, "easetype", iTween.EaseType.easeOutBounce, "oncomplete", "not", "oncompletetarget", this.gameObject));
 	}
 	private void Button3(){
 		Arrays [4].AddComponent <Rotation1> ();
-		GameObject g = Instantiate (Particles2, Arrays [4].transform.position, Quaternion.identity);
-		g.GetComponent<Renderer> ().sortingOrder = 100;
+		GameObject particle = Instantiate (Particles2, Arrays [4].transform.position, Quaternion.identity);
+		particle.GetComponent<Renderer> ().sortingOrder = 100;
 		Arrays[4].GetComponent<tk2dButton>().enabled=false;
 		iTween.MoveTo(Arrays[8], iTween.Hash("Position", ArrayPosition[8].transform.position, "time", 2f, "delay", 1f, "easetype", iTween.EaseType.easeOutBounce, "oncomplete", "not", "oncompletetarget", this.gameObject));
 	}
 	private void Button4(){
 		Arrays [5].AddComponent <Rotation1> ();
-		GameObject g = Instantiate (Particles2, Arrays [5].transform.position, Quaternion.identity);
-		g.GetComponent<Renderer> ().sortingOrder = 100;
+		GameObject particle = Instantiate (Particles2, Arrays [5].transform.position, Quaternion.identity);
+		particle.GetComponent<Renderer> ().sortingOrder = 100;
 		Arrays[5].GetComponent<tk2dButton>().enabled=false;
 		iTween.MoveTo(Arrays[9], iTween.Hash("Position", ArrayPosition[9].transform.position, "time", 2f, "delay", 1f, "easetype", iTween.EaseType.easeOutBounce, "oncomplete", "not", "oncompletetarget", this.gameObject));
 	}
@@ -126,10 +126,10 @@ public class Scene_33 : MonoBehaviour {
 	}
 	private void Tool11(){
 		// The same sparkle pair marks the end of every tool step at ImageArray[0].
-		GameObject g = Instantiate (Particles1, ImageArray [0].transform.position, Quaternion.identity);
-		g.GetComponent<Renderer>().sortingOrder=100;
-		GameObject g1 = Instantiate (Particles4, ImageArray [0].transform.position, Quaternion.identity);
-		g1.GetComponent<Renderer>().sortingOrder=100;
+		GameObject particle1 = Instantiate (Particles1, ImageArray [0].transform.position, Quaternion.identity);
+		particle1.GetComponent<Renderer>().sortingOrder=100;
+		GameObject particle2 = Instantiate (Particles4, ImageArray [0].transform.position, Quaternion.identity);
+		particle2.GetComponent<Renderer>().sortingOrder=100;
 		GameObject.Find("waterParticles1").GetComponent<ParticleSystem> ().Stop ();
 		GameObject.Find("waterParticles2").GetComponent<ParticleSystem> ().Stop ();
 		GameObject.Find("waterParticles3").GetComponent<ParticleSystem> ().Stop ();
@@ -160,10 +160,10 @@ public class Scene_33 : MonoBehaviour {
 					}
 
 	private void Tool22(){
-		GameObject g = Instantiate (Particles1, ImageArray [0].transform.position, Quaternion.identity);
-		g.GetComponent<Renderer>().sortingOrder=100;
-		GameObject g1 = Instantiate (Particles4, ImageArray [0].transform.position, Quaternion.identity);
-		g1.GetComponent<Renderer>().sortingOrder=100;
+		GameObject particle1 = Instantiate (Particles1, ImageArray [0].transform.position, Quaternion.identity);
+		particle1.GetComponent<Renderer>().sortingOrder=100;
+		GameObject particle2 = Instantiate (Particles4, ImageArray [0].transform.position, Quaternion.identity);
+		particle2.GetComponent<Renderer>().sortingOrder=100;
 		// The soap tool leaves to x=-20. The rinse chain (Tool222 → Tool2222 → Tool22222) starts
 		// only after it has gone.
 		iTween.MoveTo(Arrays[7], iTween.Hash("x", -20f, "time", 2f, "delay", 1f, "easetype", iTween.EaseType.easeOutBounce, "oncomplete", "Tool222", "oncompletetarget", this.gameObject));
@@ -192,10 +192,10 @@ public class Scene_33 : MonoBehaviour {
 
 	}
 	private void Tool22222(){
-		GameObject g = Instantiate (Particles1, ImageArray [0].transform.position, Quaternion.identity);
-		g.GetComponent<Renderer>().sortingOrder=100;
-		GameObject g1 = Instantiate (Particles4, ImageArray [0].transform.position, Quaternion.identity);
-		g1.GetComponent<Renderer>().sortingOrder=100;
+		GameObject particle1 = Instantiate (Particles1, ImageArray [0].transform.position, Quaternion.identity);
+		particle1.GetComponent<Renderer>().sortingOrder=100;
+		GameObject particle2 = Instantiate (Particles4, ImageArray [0].transform.position, Quaternion.identity);
+		particle2.GetComponent<Renderer>().sortingOrder=100;
 		GameObject.Find("waterParticles1").GetComponent<ParticleSystem> ().Stop ();
 		GameObject.Find("waterParticles2").GetComponent<ParticleSystem> ().Stop ();
 		GameObject.Find("waterParticles3").GetComponent<ParticleSystem> ().Stop ();
@@ -213,10 +213,10 @@ public class Scene_33 : MonoBehaviour {
 	public void Tool3(){
 		// The tool3 animation is stopped before the tool flies off to x=20 with easeInBack.
 		GameObject.Find("tool3").GetComponent<tk2dSpriteAnimator>().Stop();
-		GameObject g = Instantiate (Particles1, ImageArray [0].transform.position, Quaternion.identity);
-		g.GetComponent<Renderer>().sortingOrder=100;
-		GameObject g1 = Instantiate (Particles4, ImageArray [0].transform.position, Quaternion.identity);
-		g1.GetComponent<Renderer>().sortingOrder=100;
+		GameObject particle1 = Instantiate (Particles1, ImageArray [0].transform.position, Quaternion.identity);
+		particle1.GetComponent<Renderer>().sortingOrder=100;
+		GameObject particle2 = Instantiate (Particles4, ImageArray [0].transform.position, Quaternion.identity);
+		particle2.GetComponent<Renderer>().sortingOrder=100;
 		iTween.MoveTo(Arrays[8], iTween.Hash("x",20f, "time", 2f, "delay", 1f, "easetype", iTween.EaseType.easeInBack, "oncomplete", "not", "oncompletetarget", this.gameObject));
 		Arrays[5].GetComponent<tk2dButton>().enabled=true;
 		
@@ -224,10 +224,10 @@ public class Scene_33 : MonoBehaviour {
 	public void Tool4(){
 		// The cloth sound is stopped before the polish tool leaves to the right.
 		GameObject.Find("cloth_sound").GetComponent<AudioSource>().Stop();
-		GameObject g = Instantiate (Particles1, ImageArray [0].transform.position, Quaternion.identity);
-		g.GetComponent<Renderer>().sortingOrder=100;
-		GameObject g1 = Instantiate (Particles4, ImageArray [0].transform.position, Quaternion.identity);
-		g1.GetComponent<Renderer>().sortingOrder=100;
+		GameObject particle1 = Instantiate (Particles1, ImageArray [0].transform.position, Quaternion.identity);
+		particle1.GetComponent<Renderer>().sortingOrder=100;
+		GameObject particle2 = Instantiate (Particles4, ImageArray [0].transform.position, Quaternion.identity);
+		particle2.GetComponent<Renderer>().sortingOrder=100;
 		iTween.MoveTo(Arrays[9], iTween.Hash("x",20f, "time", 2f, "delay", 1f, "easetype", iTween.EaseType.easeInBack, "oncomplete", "Complete_Scene", "oncompletetarget", this.gameObject));
 		
 		}
@@ -245,13 +245,13 @@ public class Scene_33 : MonoBehaviour {
 	}
 	private void Complete_Scene1(){
 		
-		GameObject g = Instantiate (Particles3, ArrayPosition [0].transform.position, Quaternion.identity);
-		g.GetComponent<Renderer> ().sortingOrder = 100;
+		GameObject particle = Instantiate (Particles3, ArrayPosition [0].transform.position, Quaternion.identity);
+		particle.GetComponent<Renderer> ().sortingOrder = 100;
 		
 	}
 	private void Button_Next(){
-		GameObject g = Instantiate (Particles2, Arrays[0].transform.position, Quaternion.identity);
-		g.GetComponent<Renderer> ().sortingOrder = 100;
+		GameObject particle = Instantiate (Particles2, Arrays[0].transform.position, Quaternion.identity);
+		particle.GetComponent<Renderer> ().sortingOrder = 100;
 		// The 2 s delay lets the press particles play before the scene changes.
 		Invoke ("Next_Scene", 2f);
 	}
@@ -261,8 +261,8 @@ public class Scene_33 : MonoBehaviour {
 		Application.LoadLevel (Application.loadedLevel + 1);
 	}
 	private void Button_Back(){
-		GameObject g = Instantiate (Particles2, Arrays[1].transform.position, Quaternion.identity);
-		g.GetComponent<Renderer> ().sortingOrder = 100;
+		GameObject particle = Instantiate (Particles2, Arrays[1].transform.position, Quaternion.identity);
+		particle.GetComponent<Renderer> ().sortingOrder = 100;
 		Invoke ("Back_Scene", 2f);
 	}
 	private void Back_Scene(){

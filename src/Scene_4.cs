@@ -180,8 +180,8 @@ public class Scene_4 : MonoBehaviour
     /// </summary>
     void Buttons_Coming_Ending()
     {
-        GameObject Obj = Instantiate(Particles3, Arrays[imgNumber].transform.position, Quaternion.identity);
-        Obj.GetComponent<Renderer>().sortingOrder = 100;
+        GameObject particle = Instantiate(Particles3, Arrays[imgNumber].transform.position, Quaternion.identity);
+        particle.GetComponent<Renderer>().sortingOrder = 100;
         imgNumber++;
         // After the fourth completion (2 becomes 6), only the first step button is enabled, so the
         // steps start in order.
@@ -202,8 +202,8 @@ public class Scene_4 : MonoBehaviour
         iTween.Stop(Arrays[2]);
         GameObject.Find("button1").AddComponent<Rotation1>();
         GameObject.Find("button1").GetComponent<tk2dButton>().enabled = false;
-        GameObject Obj1 = Instantiate(Particles2, GameObject.Find("button1").transform.position, Quaternion.identity);
-        Obj1.GetComponent<Renderer>().sortingOrder = 100;
+        GameObject particle = Instantiate(Particles2, GameObject.Find("button1").transform.position, Quaternion.identity);
+        particle.GetComponent<Renderer>().sortingOrder = 100;
         // Brings Arrays[6] to its saved position after 1 second. Its CollissionScript was pointed
         // at the car's damage object in Start.
         iTween.MoveTo(Arrays[6], iTween.Hash(
@@ -223,13 +223,13 @@ public class Scene_4 : MonoBehaviour
         iTween.Stop(Arrays[3]);
         GameObject.Find("button2").AddComponent<Rotation1>();
         GameObject.Find("button2").GetComponent<tk2dButton>().enabled = false;
-        GameObject Obj1 = Instantiate(Particles2, GameObject.Find("button2").transform.position, Quaternion.identity);
-        Obj1.GetComponent<Renderer>().sortingOrder = 100;
+        GameObject particle1 = Instantiate(Particles2, GameObject.Find("button2").transform.position, Quaternion.identity);
+        particle1.GetComponent<Renderer>().sortingOrder = 100;
 
-        GameObject Obj2 = Instantiate(Particles1, GameObject.Find("engine_circle").transform.position, Quaternion.identity);
-        Obj2.GetComponent<Renderer>().sortingOrder = 100;
-        GameObject Obj3 = Instantiate(Particles4, GameObject.Find("engine_circle").transform.position, Quaternion.identity);
-        Obj3.GetComponent<Renderer>().sortingOrder = 100;
+        GameObject particle2 = Instantiate(Particles1, GameObject.Find("engine_circle").transform.position, Quaternion.identity);
+        particle2.GetComponent<Renderer>().sortingOrder = 100;
+        GameObject particle3 = Instantiate(Particles4, GameObject.Find("engine_circle").transform.position, Quaternion.identity);
+        particle3.GetComponent<Renderer>().sortingOrder = 100;
 
         iTween.ScaleTo(GameObject.Find("engine_circle"), iTween.Hash(
             "scale", new Vector3(1f, 1f, 1f)
@@ -250,8 +250,8 @@ public class Scene_4 : MonoBehaviour
         iTween.Stop(Arrays[4]);
         GameObject.Find("button3").AddComponent<Rotation1>();
         GameObject.Find("button3").GetComponent<tk2dButton>().enabled = false;
-        GameObject Obj1 = Instantiate(Particles2, GameObject.Find("button3").transform.position, Quaternion.identity);
-        Obj1.GetComponent<Renderer>().sortingOrder = 100;
+        GameObject particle = Instantiate(Particles2, GameObject.Find("button3").transform.position, Quaternion.identity);
+        particle.GetComponent<Renderer>().sortingOrder = 100;
         iTween.MoveTo(GameObject.Find("WireRepairDialog"), iTween.Hash(
             "Position", GameObject.Find("WireRepairDialog_position").transform.position
             , "time", 2f
@@ -269,12 +269,12 @@ public class Scene_4 : MonoBehaviour
         iTween.Stop(Arrays[5]);
         GameObject.Find("button4").AddComponent<Rotation1>();
         GameObject.Find("button4").GetComponent<tk2dButton>().enabled = false;
-        GameObject Obj1 = Instantiate(Particles2, GameObject.Find("button4").transform.position, Quaternion.identity);
-        Obj1.GetComponent<Renderer>().sortingOrder = 100;
-        GameObject Obj2 = Instantiate(Particles1, GameObject.Find("battery_circle").transform.position, Quaternion.identity);
-        Obj2.GetComponent<Renderer>().sortingOrder = 100;
-        GameObject Obj3 = Instantiate(Particles4, GameObject.Find("battery_circle").transform.position, Quaternion.identity);
-        Obj3.GetComponent<Renderer>().sortingOrder = 100;
+        GameObject particle1 = Instantiate(Particles2, GameObject.Find("button4").transform.position, Quaternion.identity);
+        particle1.GetComponent<Renderer>().sortingOrder = 100;
+        GameObject particle2 = Instantiate(Particles1, GameObject.Find("battery_circle").transform.position, Quaternion.identity);
+        particle2.GetComponent<Renderer>().sortingOrder = 100;
+        GameObject particle3 = Instantiate(Particles4, GameObject.Find("battery_circle").transform.position, Quaternion.identity);
+        particle3.GetComponent<Renderer>().sortingOrder = 100;
 
         iTween.ScaleTo(GameObject.Find("battery_circle"), iTween.Hash(
             "scale", new Vector3(1, 1, 1)
@@ -293,8 +293,8 @@ public class Scene_4 : MonoBehaviour
     {
         if (Coin_Score)
         {
-            GameObject Obj3 = Instantiate(Coin_Score, ImageArray[0].transform.position, Quaternion.identity);
-            Obj3.GetComponent<Renderer>().sortingOrder = 100;
+            GameObject coin = Instantiate(Coin_Score, ImageArray[0].transform.position, Quaternion.identity);
+            coin.GetComponent<Renderer>().sortingOrder = 100;
         }
 
         // Progress only ever rises: 0.2 after tool1, 0.4 after oiling, 0.6 after wires, 1 after
@@ -305,10 +305,10 @@ public class Scene_4 : MonoBehaviour
             PlayerPrefs.SetFloat ("green_image3", GameManager.Instance.green_Img3);
         }
 
-        GameObject Obj1 = Instantiate(Particles1, GameObject.Find("engine_circle").transform.position, Quaternion.identity);
-        Obj1.GetComponent<Renderer>().sortingOrder = 100;
-        GameObject Obj2 = Instantiate(Particles4, GameObject.Find("engine_circle").transform.position, Quaternion.identity);
-        Obj2.GetComponent<Renderer>().sortingOrder = 100;
+        GameObject particle1 = Instantiate(Particles1, GameObject.Find("engine_circle").transform.position, Quaternion.identity);
+        particle1.GetComponent<Renderer>().sortingOrder = 100;
+        GameObject particle2 = Instantiate(Particles4, GameObject.Find("engine_circle").transform.position, Quaternion.identity);
+        particle2.GetComponent<Renderer>().sortingOrder = 100;
         GameObject.Find("tool1_sound").GetComponent<AudioSource>().Stop();
         GameObject.Find("tool1").GetComponent<tk2dSpriteAnimator>().Stop();
         iTween.MoveTo(GameObject.Find("tool1"), iTween.Hash(
@@ -348,16 +348,16 @@ public class Scene_4 : MonoBehaviour
         {
             if (Coin_Score)
             {
-                GameObject Obj3 = Instantiate(Coin_Score, ImageArray[0].transform.position, Quaternion.identity);
-                Obj3.GetComponent<Renderer>().sortingOrder = 100;
+                GameObject coin = Instantiate(Coin_Score, ImageArray[0].transform.position, Quaternion.identity);
+                coin.GetComponent<Renderer>().sortingOrder = 100;
 
 
             }
 
-            GameObject Obj1 = Instantiate(Particles1, GameObject.Find("engine_circle").transform.position, Quaternion.identity);
-            Obj1.GetComponent<Renderer>().sortingOrder = 100;
-            GameObject Obj2 = Instantiate(Particles4, GameObject.Find("engine_circle").transform.position, Quaternion.identity);
-            Obj2.GetComponent<Renderer>().sortingOrder = 100;
+            GameObject particle1 = Instantiate(Particles1, GameObject.Find("engine_circle").transform.position, Quaternion.identity);
+            particle1.GetComponent<Renderer>().sortingOrder = 100;
+            GameObject particle2 = Instantiate(Particles4, GameObject.Find("engine_circle").transform.position, Quaternion.identity);
+            particle2.GetComponent<Renderer>().sortingOrder = 100;
 
 
             // Removing Drag4 stops the player from dragging tool2 while it leaves, and stops
@@ -429,16 +429,16 @@ public class Scene_4 : MonoBehaviour
     {
         if (Coin_Score)
         {
-            GameObject Obj3 = Instantiate(Coin_Score, ImageArray[0].transform.position, Quaternion.identity);
-            Obj3.GetComponent<Renderer>().sortingOrder = 100;
+            GameObject coin = Instantiate(Coin_Score, ImageArray[0].transform.position, Quaternion.identity);
+            coin.GetComponent<Renderer>().sortingOrder = 100;
 
 
         }
 
-        GameObject Obj1 = Instantiate(Particles1, GameObject.Find("engine_circle").transform.position, Quaternion.identity);
-        Obj1.GetComponent<Renderer>().sortingOrder = 100;
-        GameObject Obj2 = Instantiate(Particles4, GameObject.Find("engine_circle").transform.position, Quaternion.identity);
-        Obj2.GetComponent<Renderer>().sortingOrder = 100;
+        GameObject particle1 = Instantiate(Particles1, GameObject.Find("engine_circle").transform.position, Quaternion.identity);
+        particle1.GetComponent<Renderer>().sortingOrder = 100;
+        GameObject particle2 = Instantiate(Particles4, GameObject.Find("engine_circle").transform.position, Quaternion.identity);
+        particle2.GetComponent<Renderer>().sortingOrder = 100;
        
 
         GameObject.Find("water_drops_sound").GetComponent<AudioSource>().Stop();
@@ -473,8 +473,8 @@ public class Scene_4 : MonoBehaviour
     {
         if (Coin_Score)
         {
-            GameObject Obj3 = Instantiate(Coin_Score, ImageArray[0].transform.position, Quaternion.identity);
-            Obj3.GetComponent<Renderer>().sortingOrder = 100;
+            GameObject coin = Instantiate(Coin_Score, ImageArray[0].transform.position, Quaternion.identity);
+            coin.GetComponent<Renderer>().sortingOrder = 100;
 
 
         }
@@ -485,10 +485,10 @@ public class Scene_4 : MonoBehaviour
             PlayerPrefs.SetFloat ("green_image3", GameManager.Instance.green_Img3);
         }
 
-        GameObject Obj1 = Instantiate(Particles1, GameObject.Find("engine_circle").transform.position, Quaternion.identity);
-        Obj1.GetComponent<Renderer>().sortingOrder = 100;
-        GameObject Obj2 = Instantiate(Particles4, GameObject.Find("engine_circle").transform.position, Quaternion.identity);
-        Obj2.GetComponent<Renderer>().sortingOrder = 100;
+        GameObject particle1 = Instantiate(Particles1, GameObject.Find("engine_circle").transform.position, Quaternion.identity);
+        particle1.GetComponent<Renderer>().sortingOrder = 100;
+        GameObject particle2 = Instantiate(Particles4, GameObject.Find("engine_circle").transform.position, Quaternion.identity);
+        particle2.GetComponent<Renderer>().sortingOrder = 100;
 
 
         iTween.ScaleTo(GameObject.Find("engine_circle"), iTween.Hash(
@@ -513,10 +513,10 @@ public class Scene_4 : MonoBehaviour
     /// </summary>
     void wireDialogButtonAction()
     {
-        GameObject Obj1 = Instantiate(Particles1, GameObject.Find("WireRepairDialog").transform.position, Quaternion.identity);
-        Obj1.GetComponent<Renderer>().sortingOrder = 100;
-        GameObject Obj2 = Instantiate(Particles4, GameObject.Find("WireRepairDialog").transform.position, Quaternion.identity);
-        Obj2.GetComponent<Renderer>().sortingOrder = 100;
+        GameObject particle1 = Instantiate(Particles1, GameObject.Find("WireRepairDialog").transform.position, Quaternion.identity);
+        particle1.GetComponent<Renderer>().sortingOrder = 100;
+        GameObject particle2 = Instantiate(Particles4, GameObject.Find("WireRepairDialog").transform.position, Quaternion.identity);
+        particle2.GetComponent<Renderer>().sortingOrder = 100;
         GameObject.Find("wiresBase").GetComponent<BoxCollider2D>().enabled = true;
     }
 
@@ -533,8 +533,8 @@ public class Scene_4 : MonoBehaviour
     {
         if (Coin_Score)
         {
-            GameObject Obj3 = Instantiate(Coin_Score, ImageArray[0].transform.position, Quaternion.identity);
-            Obj3.GetComponent<Renderer>().sortingOrder = 100;
+            GameObject coin = Instantiate(Coin_Score, ImageArray[0].transform.position, Quaternion.identity);
+            coin.GetComponent<Renderer>().sortingOrder = 100;
         }
 
         if (GameManager.Instance.green_Img3 < 0.6f)
@@ -546,10 +546,10 @@ public class Scene_4 : MonoBehaviour
 
         Destroy(GameObject.Find("wiresBase").GetComponent<WireDrag>());
 
-        GameObject Obj1 = Instantiate(Particles1, GameObject.Find("WireRepairDialog").transform.position, Quaternion.identity);
-        Obj1.GetComponent<Renderer>().sortingOrder = 100;
-        GameObject Obj2 = Instantiate(Particles4, GameObject.Find("WireRepairDialog").transform.position, Quaternion.identity);
-        Obj2.GetComponent<Renderer>().sortingOrder = 100;
+        GameObject particle1 = Instantiate(Particles1, GameObject.Find("WireRepairDialog").transform.position, Quaternion.identity);
+        particle1.GetComponent<Renderer>().sortingOrder = 100;
+        GameObject particle2 = Instantiate(Particles4, GameObject.Find("WireRepairDialog").transform.position, Quaternion.identity);
+        particle2.GetComponent<Renderer>().sortingOrder = 100;
 
         // Moves the dialog in local space to y 6.67. No time is given, so the iTween default
         // duration applies. Enable_Button4 then runs.
@@ -603,15 +603,15 @@ public class Scene_4 : MonoBehaviour
         {
             if (Coin_Score)
             {
-                GameObject Obj3 = Instantiate(Coin_Score, ImageArray[0].transform.position, Quaternion.identity);
-                Obj3.GetComponent<Renderer>().sortingOrder = 100;
+                GameObject coin = Instantiate(Coin_Score, ImageArray[0].transform.position, Quaternion.identity);
+                coin.GetComponent<Renderer>().sortingOrder = 100;
             }
 
            
-            GameObject Obj1 = Instantiate(Particles1, GameObject.Find("battery").transform.position, Quaternion.identity);
-            Obj1.GetComponent<Renderer>().sortingOrder = 100;
-            GameObject Obj2 = Instantiate(Particles4, GameObject.Find("battery").transform.position, Quaternion.identity);
-            Obj2.GetComponent<Renderer>().sortingOrder = 100;
+            GameObject particle1 = Instantiate(Particles1, GameObject.Find("battery").transform.position, Quaternion.identity);
+            particle1.GetComponent<Renderer>().sortingOrder = 100;
+            GameObject particle2 = Instantiate(Particles4, GameObject.Find("battery").transform.position, Quaternion.identity);
+            particle2.GetComponent<Renderer>().sortingOrder = 100;
 
             Destroy(GameObject.Find("tool4").GetComponent<Drag4>());
             
@@ -682,8 +682,8 @@ public class Scene_4 : MonoBehaviour
     /// </summary>
     void Tool444()
     {
-        GameObject Obj = Instantiate(Particles2, GameObject.Find("hole11").transform.position, Quaternion.identity);
-        Obj.GetComponent<Renderer>().sortingOrder = 100;
+        GameObject particle = Instantiate(Particles2, GameObject.Find("hole11").transform.position, Quaternion.identity);
+        particle.GetComponent<Renderer>().sortingOrder = 100;
 
         iTween.MoveTo(GameObject.Find("hole11"), iTween.Hash(
          "Position", GameObject.Find("hole11_position").transform.position
@@ -696,8 +696,8 @@ public class Scene_4 : MonoBehaviour
 
     void Tool4441()
     {
-        GameObject Obj = Instantiate(Particles2, GameObject.Find("hole22").transform.position, Quaternion.identity);
-        Obj.GetComponent<Renderer>().sortingOrder = 100;
+        GameObject particle = Instantiate(Particles2, GameObject.Find("hole22").transform.position, Quaternion.identity);
+        particle.GetComponent<Renderer>().sortingOrder = 100;
 
         iTween.MoveTo(GameObject.Find("hole22"), iTween.Hash(
         "Position", GameObject.Find("hole22_position").transform.position
@@ -710,8 +710,8 @@ public class Scene_4 : MonoBehaviour
 
     void Tool4442()
     {
-        GameObject Obj = Instantiate(Particles2, GameObject.Find("hole33").transform.position, Quaternion.identity);
-        Obj.GetComponent<Renderer>().sortingOrder = 100;
+        GameObject particle = Instantiate(Particles2, GameObject.Find("hole33").transform.position, Quaternion.identity);
+        particle.GetComponent<Renderer>().sortingOrder = 100;
 
         iTween.MoveTo(GameObject.Find("hole33"), iTween.Hash(
         "Position", GameObject.Find("hole33_position").transform.position
@@ -724,8 +724,8 @@ public class Scene_4 : MonoBehaviour
 
     void Tool4443()
     {
-        GameObject Obj = Instantiate(Particles2, GameObject.Find("hole44").transform.position, Quaternion.identity);
-        Obj.GetComponent<Renderer>().sortingOrder = 100;
+        GameObject particle = Instantiate(Particles2, GameObject.Find("hole44").transform.position, Quaternion.identity);
+        particle.GetComponent<Renderer>().sortingOrder = 100;
 
         iTween.MoveTo(GameObject.Find("hole44"), iTween.Hash(
         "Position", GameObject.Find("hole44_position").transform.position
@@ -774,11 +774,11 @@ public class Scene_4 : MonoBehaviour
         GameObject.Find("water_drops4").GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingOrder = 100;
         GameObject.Find("water_drops4").GetComponent<ParticleSystem>().Stop();
 
-        GameObject Obj1 = Instantiate(Particles1, GameObject.Find("battery").transform.position, Quaternion.identity);
-        Obj1.GetComponent<Renderer>().sortingOrder = 100;
+        GameObject particle1 = Instantiate(Particles1, GameObject.Find("battery").transform.position, Quaternion.identity);
+        particle1.GetComponent<Renderer>().sortingOrder = 100;
 
-        GameObject Obj2 = Instantiate(Particles4, GameObject.Find("battery").transform.position, Quaternion.identity);
-        Obj2.GetComponent<Renderer>().sortingOrder = 100;
+        GameObject particle2 = Instantiate(Particles4, GameObject.Find("battery").transform.position, Quaternion.identity);
+        particle2.GetComponent<Renderer>().sortingOrder = 100;
 
         
 
@@ -870,8 +870,8 @@ public class Scene_4 : MonoBehaviour
     {
         if (Coin_Score)
         {
-            GameObject Obj3 = Instantiate(Coin_Score, ImageArray[0].transform.position, Quaternion.identity);
-            Obj3.GetComponent<Renderer>().sortingOrder = 100;
+            GameObject coin = Instantiate(Coin_Score, ImageArray[0].transform.position, Quaternion.identity);
+            coin.GetComponent<Renderer>().sortingOrder = 100;
 
 
         }
@@ -882,10 +882,10 @@ public class Scene_4 : MonoBehaviour
             PlayerPrefs.SetFloat ("green_image3", GameManager.Instance.green_Img3);
         }
 
-        GameObject Obj1 = Instantiate(Particles1, GameObject.Find("battery").transform.position, Quaternion.identity);
-        Obj1.GetComponent<Renderer>().sortingOrder = 100;
-        GameObject Obj2 = Instantiate(Particles4, GameObject.Find("battery").transform.position, Quaternion.identity);
-        Obj2.GetComponent<Renderer>().sortingOrder = 100;
+        GameObject particle1 = Instantiate(Particles1, GameObject.Find("battery").transform.position, Quaternion.identity);
+        particle1.GetComponent<Renderer>().sortingOrder = 100;
+        GameObject particle2 = Instantiate(Particles4, GameObject.Find("battery").transform.position, Quaternion.identity);
+        particle2.GetComponent<Renderer>().sortingOrder = 100;
 
 
 
@@ -941,8 +941,8 @@ public class Scene_4 : MonoBehaviour
 
     void Complete_Scene1()
     {
-        GameObject Obj = Instantiate(Particles3, ArrayPosition[0].transform.position, Quaternion.identity);
-        Obj.GetComponent<Renderer>().sortingOrder = 100;
+        GameObject particle = Instantiate(Particles3, ArrayPosition[0].transform.position, Quaternion.identity);
+        particle.GetComponent<Renderer>().sortingOrder = 100;
     }
 
     /// <summary>
@@ -950,8 +950,8 @@ public class Scene_4 : MonoBehaviour
     /// </summary>
     void Button_Next()
     {
-        GameObject Obj = Instantiate(Particles2, Arrays[0].transform.position, Quaternion.identity);
-        Obj.GetComponent<Renderer>().sortingOrder = 100;
+        GameObject particle = Instantiate(Particles2, Arrays[0].transform.position, Quaternion.identity);
+        particle.GetComponent<Renderer>().sortingOrder = 100;
         Invoke("Next_Scene", 2f);
     }
 
@@ -966,8 +966,8 @@ public class Scene_4 : MonoBehaviour
     /// </summary>
     void Button_Back()
     {
-        GameObject Obj = Instantiate(Particles2, Arrays[1].transform.position, Quaternion.identity);
-        Obj.GetComponent<Renderer>().sortingOrder = 100;
+        GameObject particle = Instantiate(Particles2, Arrays[1].transform.position, Quaternion.identity);
+        particle.GetComponent<Renderer>().sortingOrder = 100;
         Invoke("Back_Scene", 2f);
 
     }

@@ -144,8 +144,8 @@ public class Third_Scene : MonoBehaviour {
 	/// </summary>
 	void Buttons_Coming_Ending ()
 	{		
-		GameObject g =Instantiate(Particles3,Arrays[imgNumber].transform.position,Quaternion.identity);
-		g.GetComponent<Renderer>().sortingOrder = 100;
+		GameObject particle =Instantiate(Particles3,Arrays[imgNumber].transform.position,Quaternion.identity);
+		particle.GetComponent<Renderer>().sortingOrder = 100;
 		imgNumber++;
 		if (imgNumber == 6) 
 		{
@@ -161,8 +161,8 @@ public class Third_Scene : MonoBehaviour {
 	{
 		iTween.Stop(Arrays[2]);
 		Arrays[2].AddComponent<Rotation1>();
-		GameObject g =Instantiate(Particles2,Arrays[2].transform.position,Quaternion.identity);
-		g.GetComponent<Renderer>().sortingOrder = 100;
+		GameObject particle =Instantiate(Particles2,Arrays[2].transform.position,Quaternion.identity);
+		particle.GetComponent<Renderer>().sortingOrder = 100;
 		Arrays[2].GetComponent<tk2dButton>().enabled = false;
 		iTween.MoveTo(Arrays[10],iTween.Hash("Position",ArrayPosition[10].transform.position,"time",2f,"delay",1f,"easetype", iTween.EaseType.easeOutBounce,"oncomplete","not","oncompletetarget",this.gameObject));
 		iTween.MoveTo(Arrays[11],iTween.Hash("Position",ArrayPosition[11].transform.position,"time",2f,"delay",1f,"easetype", iTween.EaseType.easeOutBounce,"oncomplete","not","oncompletetarget",this.gameObject));
@@ -175,8 +175,8 @@ public class Third_Scene : MonoBehaviour {
 	{
 		iTween.Stop(Arrays[3]);
 		Arrays[3].AddComponent<Rotation1>();
-		GameObject g =Instantiate(Particles2,Arrays[3].transform.position,Quaternion.identity);
-		g.GetComponent<Renderer>().sortingOrder = 100;
+		GameObject particle =Instantiate(Particles2,Arrays[3].transform.position,Quaternion.identity);
+		particle.GetComponent<Renderer>().sortingOrder = 100;
 		Arrays[3].GetComponent<tk2dButton>().enabled = false;
 		iTween.MoveTo(Arrays[7],iTween.Hash("Position",ArrayPosition[7].transform.position,"time",2f,"delay",1f,"easetype", iTween.EaseType.easeOutBounce,"oncomplete","not","oncompletetarget",this.gameObject));
 	}
@@ -184,8 +184,8 @@ public class Third_Scene : MonoBehaviour {
 	{
 		iTween.Stop(Arrays[4]);
 		Arrays[4].AddComponent<Rotation1>();
-		GameObject g =Instantiate(Particles2,Arrays[4].transform.position,Quaternion.identity);
-		g.GetComponent<Renderer>().sortingOrder = 100;
+		GameObject particle =Instantiate(Particles2,Arrays[4].transform.position,Quaternion.identity);
+		particle.GetComponent<Renderer>().sortingOrder = 100;
 		Arrays[4].GetComponent<tk2dButton>().enabled = false;
 		iTween.MoveTo(Arrays[8],iTween.Hash("Position",ArrayPosition[8].transform.position,"time",2f,"delay",1f,"easetype", iTween.EaseType.easeOutBounce,"oncomplete","not","oncompletetarget",this.gameObject));
 	}
@@ -193,8 +193,8 @@ public class Third_Scene : MonoBehaviour {
 	{
 		iTween.Stop(Arrays[5]);
 		Arrays[5].AddComponent<Rotation1>();
-		GameObject g =Instantiate(Particles2,Arrays[5].transform.position,Quaternion.identity);
-		g.GetComponent<Renderer>().sortingOrder = 100;
+		GameObject particle =Instantiate(Particles2,Arrays[5].transform.position,Quaternion.identity);
+		particle.GetComponent<Renderer>().sortingOrder = 100;
 		Arrays[5].GetComponent<tk2dButton>().enabled = false;
 		iTween.MoveTo(Arrays[9],iTween.Hash("Position",ArrayPosition[9].transform.position,"time",2f,"delay",1f,"easetype", iTween.EaseType.easeOutBounce,"oncomplete","not","oncompletetarget",this.gameObject));
 	}
@@ -226,8 +226,8 @@ public class Third_Scene : MonoBehaviour {
 	{
 		if (Coin_Score) 
 		{
-			GameObject g =Instantiate(Coin_Score,Arrays[6].transform.position,Quaternion.identity);
-			g.GetComponent<Renderer>().sortingOrder = 100;
+			GameObject coin =Instantiate(Coin_Score,Arrays[6].transform.position,Quaternion.identity);
+			coin.GetComponent<Renderer>().sortingOrder = 100;
 		}
 		// Progress only ever rises, to 0.2 here, then 0.4, 0.6 and 1. Repeating a step can never
 		// lower it.
@@ -279,8 +279,8 @@ public class Third_Scene : MonoBehaviour {
 	{
 		if (Coin_Score) 
 		{
-			GameObject g =Instantiate(Coin_Score,Arrays[7].transform.position,Quaternion.identity);
-			g.GetComponent<Renderer>().sortingOrder = 100;
+			GameObject coin =Instantiate(Coin_Score,Arrays[7].transform.position,Quaternion.identity);
+			coin.GetComponent<Renderer>().sortingOrder = 100;
 		}
 		if (GameManager.Instance.green_Img1 < .4f) 
 		{
@@ -291,10 +291,10 @@ public class Third_Scene : MonoBehaviour {
 		GameObject.Find("soup_sound").GetComponent<AudioSource>().Stop ();
 		GameObject.Find("tool_particles1").GetComponent<ParticleSystem>().Stop ();
 		Destroy(Arrays[7].GetComponent<Drag>());
-		GameObject g1 =Instantiate(Particles1,ImageArray[0].transform.position,Quaternion.identity);
-		g1.GetComponent<Renderer>().sortingOrder = 100;
-		GameObject g2 =Instantiate(Particles4,ImageArray[0].transform.position,Quaternion.identity);
-		g2.GetComponent<Renderer>().sortingOrder = 100;
+		GameObject particle1 =Instantiate(Particles1,ImageArray[0].transform.position,Quaternion.identity);
+		particle1.GetComponent<Renderer>().sortingOrder = 100;
+		GameObject particle2 =Instantiate(Particles4,ImageArray[0].transform.position,Quaternion.identity);
+		particle2.GetComponent<Renderer>().sortingOrder = 100;
 		// Slides the soap tool off-screen to x = -20 before the second rinse starts.
 		iTween.MoveTo(Arrays[7],iTween.Hash("x",-20f,"time",2f,"delay",1f,"easetype", iTween.EaseType.easeOutBounce,"oncomplete","Tool222","oncompletetarget",this.gameObject));
 	}
@@ -330,10 +330,10 @@ public class Third_Scene : MonoBehaviour {
 	}
 	void Tool22222 ()
 	{
-		GameObject g1 =Instantiate(Particles1,ImageArray[0].transform.position,Quaternion.identity);
-		g1.GetComponent<Renderer>().sortingOrder = 100;
-		GameObject g2 =Instantiate(Particles4,ImageArray[0].transform.position,Quaternion.identity);
-		g2.GetComponent<Renderer>().sortingOrder = 100;
+		GameObject particle1 =Instantiate(Particles1,ImageArray[0].transform.position,Quaternion.identity);
+		particle1.GetComponent<Renderer>().sortingOrder = 100;
+		GameObject particle2 =Instantiate(Particles4,ImageArray[0].transform.position,Quaternion.identity);
+		particle2.GetComponent<Renderer>().sortingOrder = 100;
 		GameObject.Find("waterParticles1").GetComponent<ParticleSystem>().Stop();
 		GameObject.Find("waterParticles2").GetComponent<ParticleSystem>().Stop();
 		GameObject.Find("waterParticles3").GetComponent<ParticleSystem>().Stop();
@@ -358,8 +358,8 @@ public class Third_Scene : MonoBehaviour {
 	{
 		if (Coin_Score) 
 		{
-			GameObject g =Instantiate(Coin_Score,Arrays[8].transform.position,Quaternion.identity);
-			g.GetComponent<Renderer>().sortingOrder = 100;
+			GameObject coin =Instantiate(Coin_Score,Arrays[8].transform.position,Quaternion.identity);
+			coin.GetComponent<Renderer>().sortingOrder = 100;
 		}
 		if (GameManager.Instance.green_Img1 < .6f) 
 		{
@@ -367,10 +367,10 @@ public class Third_Scene : MonoBehaviour {
 			PlayerPrefs.SetFloat ("green_image1", GameManager.Instance.green_Img1);
 		}
 		GameObject.Find("tool3").GetComponent<tk2dSpriteAnimator>().Stop();
-		GameObject g1 =Instantiate(Particles1,ImageArray[0].transform.position,Quaternion.identity);
-		g1.GetComponent<Renderer>().sortingOrder = 100;
-		GameObject g2 =Instantiate(Particles4,ImageArray[0].transform.position,Quaternion.identity);
-		g2.GetComponent<Renderer>().sortingOrder = 100;
+		GameObject particle1 =Instantiate(Particles1,ImageArray[0].transform.position,Quaternion.identity);
+		particle1.GetComponent<Renderer>().sortingOrder = 100;
+		GameObject particle2 =Instantiate(Particles4,ImageArray[0].transform.position,Quaternion.identity);
+		particle2.GetComponent<Renderer>().sortingOrder = 100;
 		iTween.MoveTo(Arrays[8],iTween.Hash("x",20f,"time",2f,"delay",1f,"easetype", iTween.EaseType.easeInBack,"oncomplete","Enable_Button4","oncompletetarget",this.gameObject));
 	}
 	/// <summary>
@@ -394,8 +394,8 @@ public class Third_Scene : MonoBehaviour {
 	{
 		if (Coin_Score) 
 		{
-			GameObject g =Instantiate(Coin_Score,Arrays[9].transform.position,Quaternion.identity);
-			g.GetComponent<Renderer>().sortingOrder = 100;
+			GameObject coin =Instantiate(Coin_Score,Arrays[9].transform.position,Quaternion.identity);
+			coin.GetComponent<Renderer>().sortingOrder = 100;
 		}
 		if (GameManager.Instance.green_Img1 < 1f) 
 		{
@@ -403,10 +403,10 @@ public class Third_Scene : MonoBehaviour {
 			PlayerPrefs.SetFloat ("green_image1", GameManager.Instance.green_Img1);
 		}
 		GameObject.Find("cloth_sound").GetComponent<AudioSource>().Stop();
-		GameObject g1 =Instantiate(Particles1,ImageArray[0].transform.position,Quaternion.identity);
-		g1.GetComponent<Renderer>().sortingOrder = 100;
-		GameObject g2 =Instantiate(Particles4,ImageArray[0].transform.position,Quaternion.identity);
-		g2.GetComponent<Renderer>().sortingOrder = 100;
+		GameObject particle1 =Instantiate(Particles1,ImageArray[0].transform.position,Quaternion.identity);
+		particle1.GetComponent<Renderer>().sortingOrder = 100;
+		GameObject particle2 =Instantiate(Particles4,ImageArray[0].transform.position,Quaternion.identity);
+		particle2.GetComponent<Renderer>().sortingOrder = 100;
 		iTween.MoveTo(Arrays[9],iTween.Hash("x",20f,"time",2f,"delay",1f,"easetype", iTween.EaseType.easeInBack,"oncomplete","Complete_Scene","oncompletetarget",this.gameObject));
 	}
 	void coin_speed ()
@@ -440,16 +440,16 @@ public class Third_Scene : MonoBehaviour {
 	}
 	void Complete_Scene1 ()
 	{
-		GameObject g =Instantiate(Particles3,ArrayPosition[0].transform.position,Quaternion.identity);
-		g.GetComponent<Renderer>().sortingOrder = 100;
+		GameObject particle =Instantiate(Particles3,ArrayPosition[0].transform.position,Quaternion.identity);
+		particle.GetComponent<Renderer>().sortingOrder = 100;
 	}
 	/// <summary>
 	/// The two-second delay lets the tap effect play before the scene is replaced.
 	/// </summary>
 	void Button_Next ()
 	{
-		GameObject g =Instantiate(Particles2,Arrays[0].transform.position,Quaternion.identity);
-		g.GetComponent<Renderer>().sortingOrder = 100;
+		GameObject particle =Instantiate(Particles2,Arrays[0].transform.position,Quaternion.identity);
+		particle.GetComponent<Renderer>().sortingOrder = 100;
 		Invoke("Next_Scene",2f);
 	}
 	void Next_Scene ()
@@ -461,8 +461,8 @@ public class Third_Scene : MonoBehaviour {
 	/// </summary>
 	void Button_Back ()
 	{
-		GameObject g =Instantiate(Particles2,Arrays[1].transform.position,Quaternion.identity);
-		g.GetComponent<Renderer>().sortingOrder = 100;
+		GameObject particle =Instantiate(Particles2,Arrays[1].transform.position,Quaternion.identity);
+		particle.GetComponent<Renderer>().sortingOrder = 100;
 		Invoke("Back_Scene",2f);
 	}
 	void Back_Scene ()
