@@ -39,16 +39,16 @@ public class Drag4 : MonoBehaviour {
 			
 			// Every tool spawns Particles3. Sorting order 100 draws the burst over sprites with a
 			// lower order.
-			GameObject Particles = Instantiate(Particles3, gameObject.transform.position, Quaternion.identity);
-			Particles.GetComponent<Renderer>().sortingOrder = 100;
+			GameObject particles = Instantiate(Particles3, gameObject.transform.position, Quaternion.identity);
+			particles.GetComponent<Renderer>().sortingOrder = 100;
 			// The sound and animation run while tool1 is held, and OnMouseUp stops them.
 			GameObject.Find ("tool1_sound").GetComponent<AudioSource>().Play();
 			gameObject.GetComponent<tk2dSpriteAnimator>().Play();
 		}
 
 		if(gameObject.name=="tool2"){
-			GameObject Particles = Instantiate(Particles3, gameObject.transform.position, Quaternion.identity);
-			Particles.GetComponent<Renderer>().sortingOrder = 100;
+			GameObject particles = Instantiate(Particles3, gameObject.transform.position, Quaternion.identity);
+			particles.GetComponent<Renderer>().sortingOrder = 100;
 
 			GameObject.Find ("tool2_sound").GetComponent<AudioSource>().Play();
 			GameObject.Find ("dust_gun_particles").GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingOrder = 100;
@@ -56,14 +56,14 @@ public class Drag4 : MonoBehaviour {
 		}
 
 		if(gameObject.name=="oil_bottle"){
-			GameObject Particles = Instantiate(Particles3, gameObject.transform.position, Quaternion.identity);
-			Particles.GetComponent<Renderer>().sortingOrder = 100;
+			GameObject particles = Instantiate(Particles3, gameObject.transform.position, Quaternion.identity);
+			particles.GetComponent<Renderer>().sortingOrder = 100;
 
 		}
 
 		if(gameObject.name=="tool4"){
-			GameObject Particles = Instantiate(Particles3, gameObject.transform.position, Quaternion.identity);
-			Particles.GetComponent<Renderer>().sortingOrder = 100;
+			GameObject particles = Instantiate(Particles3, gameObject.transform.position, Quaternion.identity);
+			particles.GetComponent<Renderer>().sortingOrder = 100;
 			
 			// tool4 shares tool2_sound with tool2 but has its own dust particles.
 			GameObject.Find ("tool2_sound").GetComponent<AudioSource>().Play();

@@ -78,10 +78,10 @@ public class GunMobility : MonoBehaviour {
     }
 	void Update () 
     {
-        Vector3 vel = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+        Vector3 mouseWorldPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
         // The turret looks from the pointer towards itself, with world forward as the up hint, so
         // its local up axis follows the pointer in the 2D plane.
-        rot = Quaternion.LookRotation(transform.position - vel, Vector3.forward);
+        rot = Quaternion.LookRotation(transform.position - mouseWorldPos, Vector3.forward);
         transform.rotation = rot;
         // Keeps only the z angle so the sprite never tilts out of the 2D plane.
         transform.eulerAngles = new Vector3(0, 0, transform.eulerAngles.z);

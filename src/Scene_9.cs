@@ -45,11 +45,11 @@ public class Scene_9 : MonoBehaviour
 
         // Loads every asset under Resources/Germs on each spawn; the index below needs at least
         // ten loaded objects, and any non-GameObject among them gives null.
-        UnityEngine.Object[] objs = Resources.LoadAll("Germs");
+        UnityEngine.Object[] germs = Resources.LoadAll("Germs");
 
         // Random.Range with int bounds excludes the maximum, so indices run 0 to 9.
-        GameObject particleEffect = objs[(UnityEngine.Random.Range (0, 10))] as GameObject;
-        Instantiate(particleEffect, this.gameObject.transform.position, Quaternion.identity);
+        GameObject germ = germs[UnityEngine.Random.Range (0, 10)] as GameObject;
+        Instantiate(germ, this.gameObject.transform.position, Quaternion.identity);
     
     }
 
