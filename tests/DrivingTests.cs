@@ -8,7 +8,7 @@ public class DrivingTests
     static Vector3 At(string name) { return GameObject.Find(name).transform.position; }
     static string SpriteOf(string name) { return GameObject.Find(name).GetComponent<SpriteRenderer>().sprite.name; }
 
-    // J16: the car (Test_Manue), its parts and templates, stops 1-5 from Car<n>_Stop, popups, bars, camera, buttons.
+    // The car (Test_Manue), its parts and templates, stops 1-5 from Car<n>_Stop, popups, bars, camera, buttons.
     static Test_Manue Road(int car = 1, bool slide = false)
     {
         Scene.Reset();
@@ -133,7 +133,7 @@ public class DrivingTests
         Assert.Equal(7, Application.loadedLevel);
     }
 
-    // J17: the petrol scene's car, the templates of the chosen car, the nozzle "nul" and its resting spot.
+    // The petrol scene's car, the templates of the chosen car, the nozzle "nul" and its resting spot.
     internal static GameObject Pump(int car)
     {
         Scene.Reset();
@@ -195,7 +195,7 @@ public class DrivingTests
         Assert.Equal(1.5f, G.green_Img4);
     }
 
-    // J22: the five gauge bars, the car the coins rain from, and the petrol arrow.
+    // The five gauge bars, the car the coins rain from, and the petrol arrow.
     static Green_Img Gauges(params float[] saved)
     {
         Scene.Reset();
@@ -250,7 +250,7 @@ public class DrivingTests
         Assert.Empty(Host.Objects.Where(o => o.name == "Coin(Clone)"));
     }
 
-    // J23: the cloud, Car1_Stop's five stops, and the car parked where Test_Manue puts stop 3 (its child's local position).
+    // The cloud, Car1_Stop's five stops, and the car parked where Test_Manue puts stop 3 (its child's local position).
     static Cloud_Pop_up Cloud(params float[] gauges)
     {
         Scene.Reset();
@@ -323,7 +323,7 @@ public class DrivingTests
         Assert.Equal(5f, G.cloud_pop_up_timer);
     }
 
-    // J24: the counter and where coins fly to.
+    // The counter and where coins fly to.
     static GameObject Coins()
     {
         Scene.Reset();
